@@ -1,7 +1,5 @@
-using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using Norvelia.VeriKaynagi;
 using Norvelia;
 
 

@@ -1,5 +1,3 @@
-using DevExpress.Internal;
-using DevExpress.XtraEditors;
 using System.Management;
 using System.Windows.Forms;
 using System.Data.SqlClient;

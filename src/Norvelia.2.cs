@@ -1,6 +1,3 @@
-using Norvelia.DAL.Class;
-using Norvelia.UI.Class;
-using Norvelia.UI.MasterForm;
 
 namespace Norvelia
 {

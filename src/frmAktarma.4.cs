@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.Utils.Gesture;
 namespace Norvelia
 {
     public partial class frmAktarma : Form

@@ -7,6 +7,14 @@ namespace Norvelia
 {
     public partial class frmAktarma : Form
     {
+        Norvelia mob = new Norvelia();
+        DbConnection Baglanti = new DbConnection();
+
+        public frmAktarma()
+        {
+            InitializeComponent();
+        }
+
         private void frmAktarma_Load(object sender, EventArgs e)
         {
             // Any value other than "0" becomes "1", so later code only has to handle those two

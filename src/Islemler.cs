@@ -1,0 +1,10 @@
+namespace NorveliaServer
+{
+    public static class Islemler
+    {
+    }
+
+    public static class clsGuncelle
+    {
+    }
+}
