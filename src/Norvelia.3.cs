@@ -202,7 +202,7 @@ namespace Norvelia
                                     line = line.Replace(frmGiris.barkod_17, Oku2["BARKOD_17"].ToString().Trim());
                                     line = line.Replace(frmGiris.barkod_18, Oku2["BARKOD_18"].ToString().Trim());
                                     line = line.Replace(frmGiris.barkod_19, Oku2["BARKOD_19"].ToString().Trim());
-                                    line = line.Replace(frmGiris.barkod_20, Oku2["BARKOD_19"].ToString().Trim());
+                                    line = line.Replace(frmGiris.barkod_20, Oku2["BARKOD_20"].ToString().Trim());
                                     line = line.Replace(frmGiris.sevkMiktar, Oku2["SEVKMIKTAR"].ToString().Trim());
                                     line = line.Replace(frmGiris.paletSayisi, Oku2["PALETSAYISI"].ToString().Trim());
                                     line = line.Replace(frmGiris.paletNo, Oku2["PALETNO"].ToString().Trim());
@@ -455,7 +455,7 @@ namespace Norvelia
                                     line = line.Replace(frmGiris.barkod_17, Oku2["BARKOD_17"].ToString().Trim());
                                     line = line.Replace(frmGiris.barkod_18, Oku2["BARKOD_18"].ToString().Trim());
                                     line = line.Replace(frmGiris.barkod_19, Oku2["BARKOD_19"].ToString().Trim());
-                                    line = line.Replace(frmGiris.barkod_20, Oku2["BARKOD_19"].ToString().Trim());
+                                    line = line.Replace(frmGiris.barkod_20, Oku2["BARKOD_20"].ToString().Trim());
                                     line = line.Replace(frmGiris.sevkMiktar, Oku2["SEVKMIKTAR"].ToString().Trim());
                                     line = line.Replace(frmGiris.paletSayisi, Oku2["PALETSAYISI"].ToString().Trim());
                                     line = line.Replace(frmGiris.paletNo, Oku2["PALETNO"].ToString().Trim());

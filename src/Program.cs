@@ -13,6 +13,7 @@ namespace Norvelia
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            frmGiris.ayarlariOku(System.Configuration.ConfigurationManager.AppSettings);
             Application.Run(new frmGiris());
         }
     }

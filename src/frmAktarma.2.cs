@@ -1447,6 +1447,22 @@ namespace Norvelia
 				sqlSatiriCalistir=sqlSatiriCalistir+"END";
                 mob.SQLCalistir(sqlSatiriCalistir);
 			}
+			// Türkçe harfleri ASCII karşılıklarına çevirir (etiket satırındaki Replace zinciri
+			// gibi); adres ve sayım listeleri stok adını bununla okur. İkili (BIN) harmanlama
+			// büyük/küçük harfi korur: Türkçe harmanlamada 'ı' ile 'I' aynı sayılırdı.
+			if (mob.fonksiyonVarmi("TRK")==0)
+			{
+				sqlSatiriCalistir="CREATE FUNCTION [dbo].[TRK](@metin nvarchar(255))\r\n";
+				sqlSatiriCalistir=sqlSatiriCalistir+"RETURNS nvarchar(255)\r\n"; 
+				sqlSatiriCalistir=sqlSatiriCalistir+"AS\r\n"; 
+				sqlSatiriCalistir=sqlSatiriCalistir+"BEGIN\r\n"; 
+				sqlSatiriCalistir=sqlSatiriCalistir+"  DECLARE @VAL As nvarchar(255)\r\n"; 
+				sqlSatiriCalistir=sqlSatiriCalistir+"  SET @VAL=REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(@metin COLLATE Latin1_General_BIN,N'İ','I'),N'ı','i'),N'Ş','S'),N'ş','s'),N'Ğ','G'),N'ğ','g')\r\n"; 
+				sqlSatiriCalistir=sqlSatiriCalistir+"  SET @VAL=REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(@VAL COLLATE Latin1_General_BIN,N'Ü','U'),N'ü','u'),N'Ö','O'),N'ö','o'),N'Ç','C'),N'ç','c')\r\n"; 
+				sqlSatiriCalistir=sqlSatiriCalistir+"  RETURN @VAL\r\n"; 
+				sqlSatiriCalistir=sqlSatiriCalistir+"END";
+                mob.SQLCalistir(sqlSatiriCalistir);
+			}
 			
 			// Only PLASIYERKODU is checked, and KOSULKODU is added with it.
 			if (mob.KolonVarmi("ZZZ_TABLOIRSALIYE","PLASIYERKODU")==0)

@@ -169,7 +169,8 @@ namespace Norvelia
 
         private void chkYaziciAktif_CheckedChanged(object sender, EventArgs e)
         {
-
+            // Terminal etiketleri yazıcı açıkken basılır.
+            timerEtiket.Enabled = chkYaziciAktif.Checked;
         }
 
         private void chkAktarilmayanSatirlar_CheckedChanged(object sender, EventArgs e)

@@ -253,6 +253,17 @@ CONSTRAINT [PK_MBTSEVKIYATETIKETLERI] PRIMARY KEY CLUSTERED
                 mob.SQLCalistir("ALTER TABLE MBTSEVKIYATETIKETLERI ADD TOPLAMKOLI INT NULL DEFAULT (1)", 0);
                 mob.SQLCalistir("ALTER TABLE MBTSEVKIYATETIKETLERI ADD KOLINO INT NULL DEFAULT (1)", 0);
             }
+            // Etiket sorgusu yazıcının basıldığı yeri (SERVER/LOKAL) ve LOKAL yazıcının bilgisayar
+            // adını okur. Bu kolondan önce tanımlanan yazıcılar sunucuda basıyordu: SERVER olur.
+            if (mob.KolonVarmi("MBTYAZICITANIMLARI", "YAZDIRMATIPI") == 0)
+            {
+                mob.SQLCalistir("ALTER TABLE MBTYAZICITANIMLARI ADD YAZDIRMATIPI NVARCHAR(25) NULL DEFAULT ('SERVER')", 0);
+                mob.SQLCalistir("UPDATE MBTYAZICITANIMLARI SET YAZDIRMATIPI='SERVER'", 0);
+            }
+            if (mob.KolonVarmi("MBTYAZICITANIMLARI", "BILGISAYARADI") == 0)
+            {
+                mob.SQLCalistir("ALTER TABLE MBTYAZICITANIMLARI ADD BILGISAYARADI NVARCHAR(100) NULL", 0);
+            }
 
 
             if (mob.fonksiyonVarmi("mbtDovizKurBul") == 0)

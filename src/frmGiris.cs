@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Specialized;
-using System.Configuration;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -33,7 +32,6 @@ namespace Norvelia
         public frmGiris()
         {
             InitializeComponent();
-            ayarlariOku(ConfigurationManager.AppSettings);
             lblBaglanti.Text = "Sunucu : " + new System.Data.SqlClient.SqlConnectionStringBuilder(connString).DataSource + "\r\nVeritabanı : " + sirketVeritabani + "\r\nÇalışma Tipi : " + pcTipi;
         }
 
