@@ -17,11 +17,11 @@ namespace Norvelia.Tests
             Assert.NotEqual(0, new Norvelia().KolonVarmi("MBTYAZICITANIMLARI", "BILGISAYARADI"));
             Assert.Contains(Ortam.Mesajlar, m => m.Contains("Sisteminizde Sürüm Güncellemesi Yapılmıştır."));
             Assert.Equal("0", Ortam.Al<TextBox>(f, "txtDATAktarilmayan").Text);
-            f.Close();
+            Ortam.Birak(f);
 
             // İkinci açılışta şema günceldir: mesaj çıkmaz.
             Ortam.Mesajlar.Clear();
-            Ortam.AktarmaAc().Close();
+            Ortam.Birak(Ortam.AktarmaAc());
             Assert.DoesNotContain(Ortam.Mesajlar, m => m.Contains("Sürüm"));
         }
 
@@ -32,7 +32,7 @@ namespace Norvelia.Tests
             frmAktarma f = Ortam.AktarmaAc();
             Assert.DoesNotContain(Ortam.Al<TabPage>(f, "tabPage1"), Ortam.Al<TabControl>(f, "tabControl1").TabPages.Cast<TabPage>());
             Assert.True(Ortam.Al<NotifyIcon>(f, "ntfmbt").Visible);
-            f.Close();
+            Ortam.Birak(f);
         }
     }
 }

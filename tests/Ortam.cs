@@ -54,12 +54,11 @@ namespace Norvelia.Tests
                 ayar[a] = "#" + a.ToUpperInvariant() + "#";
             frmGiris.ayarlariOku(ayar);
             Mesajlar.Clear();
-            if (mesajKapatici == null)
-            {
-                mesajKapatici = new Timer { Interval = 50 };
-                mesajKapatici.Tick += (s, e) => MesajlariKapat();
-                mesajKapatici.Start();
-            }
+            // Zamanlayıcı testi çalıştıran iş parçacığının kuyruğunda çalışır; her test yenisini kurar.
+            if (mesajKapatici != null) mesajKapatici.Dispose();
+            mesajKapatici = new Timer { Interval = 50 };
+            mesajKapatici.Tick += (s, e) => MesajlariKapat();
+            mesajKapatici.Start();
         }
 
         static void SunucuBaslat()
@@ -72,9 +71,12 @@ namespace Norvelia.Tests
             Directory.CreateDirectory(klasor);
             string dll = Directory.GetFiles(Path.Combine(Kok, "stubs", "SqlServer", "bin"), "SqlServer.dll", SearchOption.AllDirectories).First();
             ProcessStartInfo psi = new ProcessStartInfo("dotnet", "\"" + dll + "\" " + port + " \"" + klasor + "\"")
-            { UseShellExecute = false, RedirectStandardOutput = true };
+            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             sunucu = Process.Start(psi);
+            sunucu.ErrorDataReceived += (s, e) => { };
+            sunucu.BeginErrorReadLine();
             AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { sunucu.Kill(); } catch { } };
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => { try { sunucu.Kill(); } catch { } };
             while (!(sunucu.StandardOutput.ReadLine() ?? "listening").Contains("listening")) { }
             new System.Threading.Thread(() => { while (sunucu.StandardOutput.ReadLine() != null) { } }) { IsBackground = true }.Start();
         }
@@ -86,7 +88,8 @@ namespace Norvelia.Tests
             {
                 if (f.GetType().Name.Contains("MessageBox") && f.Visible)
                 {
-                    Mesajlar.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)) + " " + f.Text);
+                    // Mesaj metni formun kendi alanlarında durur.
+                    Mesajlar.Add(string.Join(" ", f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(a => a.FieldType == typeof(string)).Select(a => a.GetValue(f))) + " " + f.Text);
                     f.DialogResult = DialogResult.OK;
                     f.Close();
                 }
@@ -109,6 +112,16 @@ namespace Norvelia.Tests
             frmAktarma f = Application.OpenForms.OfType<frmAktarma>().Last();
             Bekle();
             return f;
+        }
+
+        /// <summary>
+        /// Formu kapatmadan bırakır: frmAktarma kapanınca Application.Exit çağırır, bu da sonraki
+        /// testlerin mesaj kutularını hemen kapatırdı.
+        /// </summary>
+        public static void Birak(Form f)
+        {
+            f.Hide();
+            f.Dispose();
         }
 
         public static T Al<T>(object nesne, string ad)
