@@ -188,7 +188,7 @@ namespace Norvelia
                     }
                     else
                     {
-                        UPDATEIRSALIYE9 = "UPDATE TBLSTHAR SET STHAR_GCMIK=STHAR_GCMIK+" + myreader["MIKTAR"].ToString().Replace(",", ".") + " WHERE FISNO='" + FISNO + "' AND STOK_KODU='" + myreader["STOK_KODU"].ToString() + "' AND STHAR_FTIRSIP='9' AND STHAR_CARIKOD='" + myreader["CARI_KODU"].ToString() + "'";
+                        UPDATEIRSALIYE9 = "UPDATE TBLSTHAR SET STHAR_GCMIK=STHAR_GCMIK+" + myreader["MIKTAR"].ToString().Replace(",", ".") + " WHERE FISNO='" + FISNO + "' AND STOK_KODU='" + myreader["STOK_KODU"].ToString() + "' AND STHAR_FTIRSIP='9' AND STHAR_CARIKOD='" + (lokalDepoUygulamasiVarmi == "0" ? myreader["CARI_KODU2"].ToString() : "000000000000000") + "'";
                         SQLCalistirNorvelia(UPDATEIRSALIYE9, 0);
                     }
                     STRAINCNETSIS = NetsisDATSatirNumarasi(myreader["FISNO"].ToString(), "9", "B", myreader["STOK_KODU"].ToString());
