@@ -457,6 +457,7 @@ namespace Norvelia
             this.lvListe.Location = new Point(440, 8);
             this.lvListe.Size = new Size(540, 530);
             this.lvListe.View = View.Details;
+            this.lvListe.Name = "lvListe";
             this.chkHata.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
             this.chkHata.Location = new Point(440, 547);
             this.chkHata.Size = new Size(150, 20);
@@ -707,6 +708,7 @@ namespace Norvelia
             this.lvListeAdresleme.Location = new Point(10, 88);
             this.lvListeAdresleme.Size = new Size(970, 300);
             this.lvListeAdresleme.View = View.Details;
+            this.lvListeAdresleme.Name = "lvListeAdresleme";
             this.label34.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left)));
             this.label34.Location = new Point(10, 401);
             this.label34.Size = new Size(80, 15);
@@ -864,6 +866,7 @@ namespace Norvelia
             this.lvListeAdresRaporla.Location = new Point(10, 62);
             this.lvListeAdresRaporla.Size = new Size(970, 440);
             this.lvListeAdresRaporla.View = View.Details;
+            this.lvListeAdresRaporla.Name = "lvListeAdresRaporla";
             this.txtsql.Anchor = ((AnchorStyles)(((AnchorStyles.Bottom | AnchorStyles.Left) | AnchorStyles.Right)));
             this.txtsql.Location = new Point(10, 510);
             this.txtsql.Multiline = true;
@@ -957,6 +960,7 @@ namespace Norvelia
             this.lvAdresSayim.Location = new Point(10, 62);
             this.lvAdresSayim.Size = new Size(970, 520);
             this.lvAdresSayim.View = View.Details;
+            this.lvAdresSayim.Name = "lvAdresSayim";
             // 
             // contextMenuStrip1
             // 
