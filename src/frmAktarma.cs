@@ -264,6 +264,15 @@ CONSTRAINT [PK_MBTSEVKIYATETIKETLERI] PRIMARY KEY CLUSTERED
             {
                 mob.SQLCalistir("ALTER TABLE MBTYAZICITANIMLARI ADD BILGISAYARADI NVARCHAR(100) NULL", 0);
             }
+            // Terminal etiketi basımı (BarkodEtiketYaz) parti numarası ve etiket tarihini okur.
+            if (mob.KolonVarmi("ZZZ_MBTETIKET", "PARTINO") == 0)
+            {
+                mob.SQLCalistir("ALTER TABLE ZZZ_MBTETIKET ADD PARTINO NVARCHAR(50) NULL", 0);
+            }
+            if (mob.KolonVarmi("ZZZ_MBTETIKET", "ETIKETTARIHI") == 0)
+            {
+                mob.SQLCalistir("ALTER TABLE ZZZ_MBTETIKET ADD ETIKETTARIHI NVARCHAR(25) NULL", 0);
+            }
 
 
             if (mob.fonksiyonVarmi("mbtDovizKurBul") == 0)
