@@ -19,22 +19,8 @@ namespace Norvelia
 
         void listele()
         {
-            DbConnection db = new DbConnection();
-            try
-            {
-                db.Baglan();
-                string q = "SELECT ID,ADRESKODU,STOKKODU,PARTINO,URETIMTARIHI,BIRIMKODU,MIKTAR,YERLESTIRMETARIHI,GIRISCIKISTIPI,TIPI,FISNO FROM ZZZ_ADRESYERLESIM WHERE ISNULL(SILINDIMI,0)=0 AND ADRESKODU LIKE @adresKodu ORDER BY ADRESKODU,ID";
-                SqlCommand c = new SqlCommand(q, db.conn);
-                c.Parameters.AddWithValue("@adresKodu", txtAdresKodu.Text + "%");
-                DataTable dt = new DataTable();
-                new SqlDataAdapter(c).Fill(dt);
-                dgvListe.DataSource = dt;
-                db.Kapat();
-            }
-            catch
-            {
-                db.Kapat();
-            }
+            Ekran.doldur(dgvListe, "SELECT ID,ADRESKODU,STOKKODU,PARTINO,URETIMTARIHI,BIRIMKODU,MIKTAR,YERLESTIRMETARIHI,GIRISCIKISTIPI,TIPI,FISNO FROM ZZZ_ADRESYERLESIM WHERE ISNULL(SILINDIMI,0)=0 AND ADRESKODU LIKE @adresKodu ORDER BY ADRESKODU,ID",
+                new SqlParameter("@adresKodu", txtAdresKodu.Text + "%"));
         }
 
         private void btnListele_Click(object sender, EventArgs e)
@@ -46,7 +32,7 @@ namespace Norvelia
         {
             if (dgvListe.SelectedRows.Count == 0)
             {
-                MessageBox.Show("Silinecek Satırları Seçiniz", "...:::Uyarı:::...", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Ekran.uyar("Silinecek Satırları Seçiniz");
                 return;
             }
             if (MessageBox.Show(dgvListe.SelectedRows.Count + " Satır Silinecek \nDevam Etmek İstiyormusunuz?", "...:::Uyarı:::...", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) != DialogResult.OK)

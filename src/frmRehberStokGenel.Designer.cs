@@ -44,7 +44,7 @@ namespace Norvelia
             this.ResumeLayout(false);
         }
 
-        private TextBox txtAra;
-        private DataGridView dgvListe;
+        protected TextBox txtAra;
+        protected DataGridView dgvListe;
     }
 }

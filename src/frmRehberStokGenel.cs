@@ -1,42 +1,37 @@
 using System;
-using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
 namespace Norvelia
 {
     /// <summary>
-    /// Stok rehberi: TBLSTSABIT'ten seçilen stok kodu, verilen kutuya yazılır.
+    /// Stok rehberi: TBLSTSABIT'ten seçilen stok kodu, verilen kutuya yazılır. Alt sınıflar
+    /// kendi sorgusunu ve kod kolonunu verir.
     /// </summary>
     public partial class frmRehberStokGenel : Form
     {
         TextBox hedef;
+        string sorgu;
+        string kodKolonu;
 
         public frmRehberStokGenel(Form sahip, TextBox hedef)
+            : this(sahip, hedef, "SELECT STOK_KODU,STOK_ADI FROM TBLSTSABIT WHERE STOK_KODU LIKE @ara OR STOK_ADI LIKE @ara ORDER BY STOK_KODU", "STOK_KODU")
+        {
+        }
+
+        protected frmRehberStokGenel(Form sahip, TextBox hedef, string sorgu, string kodKolonu)
         {
             InitializeComponent();
             this.Owner = sahip;
             this.hedef = hedef;
+            this.sorgu = sorgu;
+            this.kodKolonu = kodKolonu;
             listele();
         }
 
         void listele()
         {
-            DbConnection db = new DbConnection();
-            try
-            {
-                db.Baglan();
-                SqlCommand c = new SqlCommand("SELECT STOK_KODU,STOK_ADI FROM TBLSTSABIT WHERE STOK_KODU LIKE @ara OR STOK_ADI LIKE @ara ORDER BY STOK_KODU", db.conn);
-                c.Parameters.AddWithValue("@ara", "%" + txtAra.Text + "%");
-                DataTable dt = new DataTable();
-                new SqlDataAdapter(c).Fill(dt);
-                dgvListe.DataSource = dt;
-                db.Kapat();
-            }
-            catch
-            {
-                db.Kapat();
-            }
+            Ekran.doldur(dgvListe, sorgu, new SqlParameter("@ara", "%" + txtAra.Text + "%"));
         }
 
         // Seçili satırın kodu kutuya yazılır ve rehber kapanır.
@@ -44,7 +39,7 @@ namespace Norvelia
         {
             if (dgvListe.CurrentRow != null)
             {
-                hedef.Text = dgvListe.CurrentRow.Cells["STOK_KODU"].Value.ToString();
+                hedef.Text = dgvListe.CurrentRow.Cells[kodKolonu].Value.ToString();
                 this.Close();
             }
         }
@@ -62,7 +57,7 @@ namespace Norvelia
             }
         }
 
-        private void dgvListe_KeyDown(object sender, KeyEventArgs e)
+        protected void dgvListe_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter)
             {

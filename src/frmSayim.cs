@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
@@ -19,27 +18,12 @@ namespace Norvelia
 
         void listele()
         {
-            DbConnection db = new DbConnection();
-            try
+            string q = "SELECT SAYIM_FISNO,TARIH,STOK_KODU,MIKTAR,DEPO_KODU,BARKOD,SERINO,TERMINALID,AKTARILDI FROM ZZZ_TBLSAYIM WHERE TARIH>=@baslangic AND TARIH<@bitis";
+            if (chkBekleyenler.Checked)
             {
-                db.Baglan();
-                string q = "SELECT SAYIM_FISNO,TARIH,STOK_KODU,MIKTAR,DEPO_KODU,BARKOD,SERINO,TERMINALID,AKTARILDI FROM ZZZ_TBLSAYIM WHERE TARIH>=@baslangic AND TARIH<@bitis";
-                if (chkBekleyenler.Checked)
-                {
-                    q += " AND ISNULL(AKTARILDI,0)=0";
-                }
-                SqlCommand c = new SqlCommand(q + " ORDER BY SAYIM_FISNO,STOK_KODU", db.conn);
-                c.Parameters.AddWithValue("@baslangic", dtTarih.Value.Date);
-                c.Parameters.AddWithValue("@bitis", dtTarih.Value.Date.AddDays(1));
-                DataTable dt = new DataTable();
-                new SqlDataAdapter(c).Fill(dt);
-                dgvListe.DataSource = dt;
-                db.Kapat();
+                q += " AND ISNULL(AKTARILDI,0)=0";
             }
-            catch
-            {
-                db.Kapat();
-            }
+            Ekran.doldur(dgvListe, q + " ORDER BY SAYIM_FISNO,STOK_KODU", new SqlParameter("@baslangic", dtTarih.Value.Date), new SqlParameter("@bitis", dtTarih.Value.Date.AddDays(1)));
         }
 
         private void filtre_Changed(object sender, EventArgs e)

@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
@@ -18,23 +17,8 @@ namespace Norvelia
 
         void listele()
         {
-            DbConnection db = new DbConnection();
-            try
-            {
-                db.Baglan();
-                string q = "SELECT FISNO,MUSTERIKODU,KOLISAYISI,YUKLENENKOLISAYISI,TESLIMKOLISAYISI,ACIK,HAZIRLAYANTERMINAL,TESLIMEDENTERMINAL,PLAKANO,SOFORADI,TESLIMALAN,TESLIMZAMANI,IRSALIYEFISNO,FATURAFISNO,ACIKLAMA FROM SEVKIYATIZLEME WHERE TARIH>=@baslangic AND TARIH<@bitis ORDER BY FISNO";
-                SqlCommand c = new SqlCommand(q, db.conn);
-                c.Parameters.AddWithValue("@baslangic", dtTarih.Value.Date);
-                c.Parameters.AddWithValue("@bitis", dtTarih.Value.Date.AddDays(1));
-                DataTable dt = new DataTable();
-                new SqlDataAdapter(c).Fill(dt);
-                dgvListe.DataSource = dt;
-                db.Kapat();
-            }
-            catch
-            {
-                db.Kapat();
-            }
+            Ekran.doldur(dgvListe, "SELECT FISNO,MUSTERIKODU,KOLISAYISI,YUKLENENKOLISAYISI,TESLIMKOLISAYISI,ACIK,HAZIRLAYANTERMINAL,TESLIMEDENTERMINAL,PLAKANO,SOFORADI,TESLIMALAN,TESLIMZAMANI,IRSALIYEFISNO,FATURAFISNO,ACIKLAMA FROM SEVKIYATIZLEME WHERE TARIH>=@baslangic AND TARIH<@bitis ORDER BY FISNO",
+                new SqlParameter("@baslangic", dtTarih.Value.Date), new SqlParameter("@bitis", dtTarih.Value.Date.AddDays(1)));
         }
 
         private void dtTarih_ValueChanged(object sender, EventArgs e)

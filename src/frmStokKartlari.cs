@@ -1,6 +1,3 @@
-using System;
-using System.Data;
-using System.Data.SqlClient;
 using System.Windows.Forms;
 
 namespace Norvelia
@@ -13,25 +10,8 @@ namespace Norvelia
         public frmStokKartlari()
         {
             InitializeComponent();
-            doldur(dgvTerminalStoklari, "SELECT ID,STOKKODU,STOKADI,BARKOD,BIRIM,FIYAT,KDVORANI,TIPI,AKTARILDI FROM ZZZ_STOK ORDER BY ID DESC");
-            doldur(dgvStokKartlari, "SELECT STOK_KODU,STOK_ADI FROM TBLSTSABIT ORDER BY STOK_KODU");
-        }
-
-        void doldur(DataGridView dgv, string q)
-        {
-            DbConnection db = new DbConnection();
-            try
-            {
-                db.Baglan();
-                DataTable dt = new DataTable();
-                new SqlDataAdapter(new SqlCommand(q, db.conn)).Fill(dt);
-                dgv.DataSource = dt;
-                db.Kapat();
-            }
-            catch
-            {
-                db.Kapat();
-            }
+            Ekran.doldur(dgvTerminalStoklari, "SELECT ID,STOKKODU,STOKADI,BARKOD,BIRIM,FIYAT,KDVORANI,TIPI,AKTARILDI FROM ZZZ_STOK ORDER BY ID DESC");
+            Ekran.doldur(dgvStokKartlari, "SELECT STOK_KODU,STOK_ADI FROM TBLSTSABIT ORDER BY STOK_KODU");
         }
     }
 }
