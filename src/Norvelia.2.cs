@@ -4,8 +4,8 @@ namespace Norvelia
     public partial class Norvelia
     {
         /// <summary>
-        /// Processes every note whose header and lines are both still unsent (AKTARILDI=0), in
-        /// ascending FATIRS_NO order. Any exception ends the whole run silently; notes already sent
+        /// Processes every note whose header and lines of girisCikisTipi are both still unsent
+        /// (AKTARILDI=0), in ascending FATIRS_NO order. Any exception ends the whole run silently; notes already sent
         /// stay sent.
         /// </summary>
         public void NetsisIRSALIYEMASTERAktar(string girisCikisTipi, int STHAR_FTIRSIP)
@@ -14,8 +14,9 @@ namespace Norvelia
             try
             {
                 baglan.Baglan();
-                string strSorgu = @"SELECT DISTINCT M.FATIRS_NO FROM ZZZ_TABLOIRSALIYEUST M,ZZZ_TABLOIRSALIYE D WHERE M.FATIRS_NO=D.FISNO AND M.TIPI=D.TIPI AND M.AKTARILDI=0 AND D.AKTARILDI=0 ORDER BY FATIRS_NO ASC";
+                string strSorgu = @"SELECT DISTINCT M.FATIRS_NO FROM ZZZ_TABLOIRSALIYEUST M,ZZZ_TABLOIRSALIYE D WHERE M.FATIRS_NO=D.FISNO AND M.TIPI=D.TIPI AND M.AKTARILDI=0 AND D.AKTARILDI=0 AND D.GIRISCIKISTIPI=@GIRISCIKISTIPI ORDER BY FATIRS_NO ASC";
                 System.Data.SqlClient.SqlCommand sorgu = new System.Data.SqlClient.SqlCommand(strSorgu, baglan.conn);
+                sorgu.Parameters.AddWithValue("@GIRISCIKISTIPI", girisCikisTipi ?? string.Empty);
                 System.Data.SqlClient.SqlDataReader oku = sorgu.ExecuteReader();
 
                 while (oku.Read())
@@ -24,8 +25,6 @@ namespace Norvelia
                     // least a minute.
                     System.Threading.Thread.Sleep(1000);
                     NetsisIRSALIYEAktar(oku["FATIRS_NO"].ToString(), girisCikisTipi, STHAR_FTIRSIP);
-                    // The header is marked as sent after the line transfer returns, whether or not
-                    // any line matched girisCikisTipi.
                     NetsisaktarildiIRSALIYEUSTYap(oku["FATIRS_NO"].ToString());
                 }
                 oku.Close();

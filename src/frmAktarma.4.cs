@@ -363,10 +363,12 @@ namespace Norvelia
             {
                
                     Baglanti.Baglan();
-                    string q = "DELETE FROM ZZZ_ADRESYERLESIM WHERE GIRISCIKISTIPI=@girisCikisTipi ";
+                    string q = "DELETE FROM ZZZ_ADRESYERLESIM WHERE GIRISCIKISTIPI=@girisCikisTipi AND TIPI=@tipi AND SILINDIMI=@silindimi AND ADRESKODU IN (SELECT ADRESKODU FROM ZZZ_ADRESKODLARI) AND STOKKODU IN (SELECT STOK_KODU FROM TBLSTSABIT) ";
                     string w = "";
                     List<SqlParameter> p = new List<SqlParameter>();
                     p.Add(new SqlParameter("@girisCikisTipi", cmbAdresGirisCikis.Text));
+                    p.Add(new SqlParameter("@tipi", cmbYerlestirmeTipi.Text));
+                    p.Add(new SqlParameter("@silindimi", cbSilinenleriGoster.Checked ? 1 : 0));
                     if (cbUretimTarihi.Checked)
                     {
                         w += " AND URETIMTARIHI>'" + dtpUretimTarihi.Value.ToString("MM/dd/yyyy") + "' ";
@@ -407,6 +409,12 @@ namespace Norvelia
                     {
                         w += " AND ADRESCARI=@adresCari";
                         p.Add(new SqlParameter("@adresCari", txtDetayAdresCari.Text));
+
+                    }
+                    if (txtAdresFisNo.Text != "")
+                    {
+                        w += " AND FISNO=@fisNo";
+                        p.Add(new SqlParameter("@fisNo", txtAdresFisNo.Text));
 
                     }
 

@@ -32,10 +32,9 @@ namespace Norvelia
                 {
                     Baglanti.Baglan();
 
-                    // The sum runs over the count rows of the chosen slip and date, but MIKTAR is
-                    // also a GROUP BY column, so rows with different quantities for the same
-                    // address stay separate rather than being added together.
-                    string sorgu = "SELECT SUM(MIKTAR) AS MIKTAR,ADRESKODU,FISNO,PARTINO,DEPOKODU,URETIMTARIHI,STOKKODU,BIRIMKODU,PAY,PAYDA FROM ZZZ_ADRESSAYIM WHERE YERLESTIRMETARIHI=@tarih AND FISNO=@fisno GROUP BY STOKKODU,PARTINO,ADRESKODU,DEPOKODU,MIKTAR,FISNO,URETIMTARIHI,BIRIMKODU,PAY,PAYDA ORDER BY STOKKODU ASC";
+                    // The sum runs over the count rows of the chosen slip and date, so the parts
+                    // counted for one address, stock, lot and depot are added together.
+                    string sorgu = "SELECT SUM(MIKTAR) AS MIKTAR,ADRESKODU,FISNO,PARTINO,DEPOKODU,URETIMTARIHI,STOKKODU,BIRIMKODU,PAY,PAYDA FROM ZZZ_ADRESSAYIM WHERE YERLESTIRMETARIHI=@tarih AND FISNO=@fisno GROUP BY STOKKODU,PARTINO,ADRESKODU,DEPOKODU,FISNO,URETIMTARIHI,BIRIMKODU,PAY,PAYDA ORDER BY STOKKODU ASC";
                     SqlCommand cmd = new SqlCommand(sorgu, Baglanti.conn);
                     cmd.Parameters.AddWithValue("@tarih", string.Format("{0:yyyy-MM-dd}", dtSayimTariihi.Value));
                     cmd.Parameters.AddWithValue("@fisno", cmbSayimFisno.Text);

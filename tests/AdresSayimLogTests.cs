@@ -164,19 +164,27 @@ namespace Norvelia.Tests
         {
             frmAktarma f = Ac();
             YerlesimleriKur();
+            // Listede görünmeyen S1 girişleri: rezerve, silinmiş ve tanımsız adresteki.
+            Yerlesim("A01", "S1", "P1", "G", 3, 1, "F1");
+            Ortam.Calistir("UPDATE ZZZ_ADRESYERLESIM SET TIPI='REZERVE' WHERE MIKTAR=3");
+            Yerlesim("A01", "S1", "P1", "G", 1, 1, "F1", 1);
+            Yerlesim("A09", "S1", "P1", "G", 2, 1, "F1");
             Al<ComboBox>(f, "cmbAdresGirisCikis").SelectedItem = "G";
+            Al<ComboBox>(f, "cmbYerlestirmeTipi").SelectedItem = "ADRESLEME";
             Yaz(f, "txtAdresStokKodu", "S1");
+            Yaz(f, "txtAdresFisNo", "F1");
             Yaz(f, "txtSifre", (DateTime.Now.Day + 4).ToString());
             Menu(f, "listeyiSilToolStripMenuItem_Click");
             Assert.Contains(Ortam.Mesajlar, m => m.Contains("Adres Listesi Silme Yetkiniz Yok"));
-            Assert.Equal(5, Say("SELECT COUNT(*) FROM ZZZ_ADRESYERLESIM"));
+            Assert.Equal(8, Say("SELECT COUNT(*) FROM ZZZ_ADRESYERLESIM"));
+            string gorunen = Assert.Single(Al<ListView>(f, "lvListeAdresleme").Items.Cast<ListViewItem>()).Text;
 
-            // Doğru şifre: yalnız S1'in girişleri silinir; çıkışı ve S2 kalır.
+            // Doğru şifre: yalnız listede görünen satır silinir.
             Yaz(f, "txtSifre", (DateTime.Now.Day + 3).ToString());
             Menu(f, "listeyiSilToolStripMenuItem_Click");
             Assert.Contains(Ortam.Mesajlar, m => m.Contains("Kayıtlar Silindi."));
-            Assert.Equal(0, Say("SELECT COUNT(*) FROM ZZZ_ADRESYERLESIM WHERE STOKKODU='S1' AND GIRISCIKISTIPI='G'"));
-            Assert.Equal(3, Say("SELECT COUNT(*) FROM ZZZ_ADRESYERLESIM"));
+            Assert.Equal(0, Say("SELECT COUNT(*) FROM ZZZ_ADRESYERLESIM WHERE ID=@p0", gorunen));
+            Assert.Equal(7, Say("SELECT COUNT(*) FROM ZZZ_ADRESYERLESIM"));
             Assert.Empty(Al<ListView>(f, "lvListeAdresleme").Items);
             Ortam.Birak(f);
         }
@@ -223,7 +231,8 @@ namespace Norvelia.Tests
             frmAktarma f = Ac();
             YerlesimleriKur();
             string ekle = "INSERT INTO ZZZ_ADRESSAYIM(ADRESKODU,STOKKODU,PARTINO,URETIMTARIHI,BIRIMKODU,MIKTAR,PAY,PAYDA,YERLESTIRMETARIHI,GIRISCIKISTIPI,TIPI,SUBEKODU,DEPOKODU,FISNO,SILINDIMI) VALUES (@p0,@p1,@p2,'2024-01-10','AD',@p3,1,@p4,@p5,'G','SAYIM','0','1',@p6,0)";
-            Ortam.Calistir(ekle, "A01", "S1", "P1", 12, 1, "2024-03-15", "SY1");
+            Ortam.Calistir(ekle, "A01", "S1", "P1", 5, 1, "2024-03-15", "SY1");
+            Ortam.Calistir(ekle, "A01", "S1", "P1", 7, 1, "2024-03-15", "SY1");
             Ortam.Calistir(ekle, "A02", "S2", "P2", 40, 4, "2024-03-15", "SY1");
             Ortam.Calistir(ekle, "A01", "S1", "P1", 99, 1, "2024-03-15", "SY2");
             Ortam.Calistir(ekle, "A01", "S1", "P1", 99, 1, "2024-03-16", "SY3");
@@ -240,16 +249,16 @@ namespace Norvelia.Tests
             cmb.SelectedItem = "SY1";
             Ortam.Tikla(f, "btnSayimSorgula");
             // Sayılan miktar, ikinci birimi ve adresteki stok (silinmiş satırlar da dahil: fonksiyon SILINDIMI'ye bakmaz).
-            Assert.Equal(new[] { "S1|12|12|11", "S2|40|10|60" },
+            Assert.Equal(new[] { "S1|5|5|11", "S1|7|7|11", "S2|40|10|60" },
                 Satirlar(Al<ListView>(f, "lvAdresSayim")).Select(r => r[0] + "|" + r[2] + "|" + r[4] + "|" + r[6]).OrderBy(x => x));
 
             Ortam.Tikla(f, "btnSayimKesinlestir");
             Assert.Contains(Ortam.Mesajlar, m => m.Contains("EMİNMİSİNİZ"));
-            // S1: 12 sayıldı, adreste 11 -> 1 giriş; S2: 40 sayıldı, adreste 60 -> 20 çıkış; farklar '100' adresine yazılır.
+            // S1: iki parça 5+7=12 sayıldı, adreste 11 -> tek 1 giriş; S2: 40 sayıldı, adreste 60 -> 20 çıkış; farklar '100' adresine yazılır.
             var farklar = Enumerable.Range(0, 2).Select(i => (string)Ortam.Deger("SELECT STOKKODU+'|'+GIRISCIKISTIPI+'|'+CAST(MIKTAR AS nvarchar(20))+'|'+FISNO FROM ZZZ_ADRESYERLESIM WHERE ADRESKODU='100' AND STOKKODU=@p0", i == 0 ? "S1" : "S2"));
             Assert.Equal(new[] { "S1|G|1|SY1", "S2|C|20|SY1" }, farklar);
             Assert.Equal(2, Say("SELECT COUNT(*) FROM ZZZ_ADRESYERLESIM WHERE ADRESKODU='100'"));
-            Assert.Equal(2, Say("SELECT COUNT(*) FROM ZZZ_ADRESSAYIM WHERE FISNO='SY1' AND SILINDIMI=1"));
+            Assert.Equal(3, Say("SELECT COUNT(*) FROM ZZZ_ADRESSAYIM WHERE FISNO='SY1' AND SILINDIMI=1"));
             Assert.Equal(0, Say("SELECT COUNT(*) FROM ZZZ_ADRESSAYIM WHERE FISNO<>'SY1' AND SILINDIMI=1"));
             Ortam.Birak(f);
         }

@@ -151,20 +151,25 @@ namespace Norvelia.Tests
             Assert.Equal("0/2", Kutu(f, "ALISIRSALIYESI"));
             Assert.Equal(new[] { "BASARILI", "BASARILI" }, Log("IRSALIYE"));
 
-            // Satış irsaliyesi bir sonraki tıkta: FTIRSIP 3, çıkış; ilk irsaliye yeniden yazılmaz
+            // Bir sonraki tıkta bekleyen satış irsaliyesi (FTIRSIP 3, çıkış) ve alış irsaliyesi birlikte
+            // gider: alış geçişi satış irsaliyesinin başlığını aktarıldı yapmaz; ilk irsaliye yeniden yazılmaz
             Ortam.Calistir(IrsUst, "IRS002", "C200", 40, Tarih, 0);
             Ortam.Deger(IrsSatir, "STK-Z", 4, Tarih, "C200", "IRS002", 0, "C");
+            Ortam.Deger(IrsSatir, "STK-W", 1, Tarih, "C200", "IRS002", 0, "C");
             Ortam.Calistir(Parti, "IRS002", "STK-Z", "P4", 4, DBNull.Value);
+            Ortam.Calistir(IrsUst, "IRS003", "C100", 60, Tarih, 0);
+            Ortam.Deger(IrsSatir, "STK-V", 6, Tarih, "C100", "IRS003", 0, "G");
             Tik(f);
-            Assert.Equal(4, Sayi("SELECT STHAR_GCMIK FROM TBLSTHAR WHERE FISNO='IRS002' AND STHAR_FTIRSIP='3' AND STHAR_GCKOD='C'"));
-            Assert.Equal(1, Sayi("SELECT FATKALEM_ADEDI FROM TBLFATUIRS WHERE FATIRS_NO='IRS002' AND FTIRSIP='3' AND CARI_KODU='C200'"));
+            Assert.Equal(4, Sayi("SELECT STHAR_GCMIK FROM TBLSTHAR WHERE FISNO='IRS002' AND STOK_KODU='STK-Z' AND STHAR_FTIRSIP='3' AND STHAR_GCKOD='C'"));
+            Assert.Equal(2, Sayi("SELECT FATKALEM_ADEDI FROM TBLFATUIRS WHERE FATIRS_NO='IRS002' AND FTIRSIP='3' AND CARI_KODU='C200'"));
             Assert.Equal(4, Sayi("SELECT MIKTAR FROM TBLSERITRA WHERE SERI_NO='P4' AND GCKOD='C' AND BELGENO='IRS002'"));
-            Assert.Equal(3, Sayi("SELECT COUNT(*) FROM TBLSTHAR"));
+            Assert.Equal(6, Sayi("SELECT STHAR_GCMIK FROM TBLSTHAR WHERE FISNO='IRS003' AND STHAR_FTIRSIP='4' AND STHAR_GCKOD='G'"));
+            Assert.Equal(5, Sayi("SELECT COUNT(*) FROM TBLSTHAR"));
             Assert.Equal(4, Sayi("SELECT COUNT(*) FROM TBLSERITRA"));
-            Assert.Equal(2, Sayi("SELECT COUNT(*) FROM TBLFATUIRS"));
-            Assert.Equal("0/1", Kutu(f, "SATISIRSALIYESI"));
-            Assert.Equal("0/2", Kutu(f, "ALISIRSALIYESI"));
-            Assert.Equal(3, Log("IRSALIYE").Count);
+            Assert.Equal(3, Sayi("SELECT COUNT(*) FROM TBLFATUIRS"));
+            Assert.Equal("0/2", Kutu(f, "SATISIRSALIYESI"));
+            Assert.Equal("0/3", Kutu(f, "ALISIRSALIYESI"));
+            Assert.Equal(5, Log("IRSALIYE").Count);
             Ortam.Birak(f);
         }
 
