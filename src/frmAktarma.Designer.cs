@@ -1031,6 +1031,7 @@ namespace Norvelia
             // 
             this.ntfmbt.Icon = SystemIcons.Application;
             this.ntfmbt.Text = "Norvelia";
+            this.ntfmbt.Visible = true;
             this.ntfmbt.Click += new System.EventHandler(this.ntfmbt_Click);
             // 
             // frmAktarma

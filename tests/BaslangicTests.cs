@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -23,6 +25,20 @@ namespace Norvelia.Tests
             Ortam.Mesajlar.Clear();
             Ortam.Birak(Ortam.AktarmaAc());
             Assert.DoesNotContain(Ortam.Mesajlar, m => m.Contains("Sürüm"));
+        }
+
+        [Fact]
+        public void SunucudaKucultulenEkranSimgeyeTiklayincaGeriGelir()
+        {
+            Ortam.Kur();
+            frmAktarma f = Ortam.AktarmaAc();
+            Ortam.Tikla(f, "btnKucul");
+            Assert.False(f.Visible);
+            NotifyIcon simge = Ortam.Al<NotifyIcon>(f, "ntfmbt");
+            Assert.True(simge.Visible);
+            typeof(NotifyIcon).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(simge, new object[] { EventArgs.Empty });
+            Assert.True(f.Visible);
+            Ortam.Birak(f);
         }
 
         [Fact]
