@@ -699,8 +699,9 @@ namespace Norvelia
                     string query = "";
                     query = NorveliaServer.clsGuncelle.kayitliSablonSorguCumlesiVarmi(burdakiSablonAdi + ".repx");
                     // A layout file with no stored query is printed from the in-memory label list.
-                    // A stored query takes the database path below. A row matching neither stays
-                    // active and is picked again on later ticks.
+                    // A stored query takes the database path below. A row matching neither is set
+                    // inactive, as a shipment label with a broken template is, so it does not hold
+                    // up the labels queued behind it.
                     if (repxDosyasi != "" && query == "")
                     {
                         BosEtiket void1 = new BosEtiket();
@@ -770,6 +771,10 @@ namespace Norvelia
                         }
                         okur33.Close();
                         conn33.Close();
+                    }
+                    else
+                    {
+                        Islemler.sqlCalistir("UPDATE MBTETIKETLER SET AKTIF=0 WHERE ID=" + okur["ID"].ToString(), false, "", "");
                     }
                     #endregion
                 }

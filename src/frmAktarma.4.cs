@@ -723,9 +723,12 @@ namespace Norvelia
         {
             string kod = "";
             kod = txtAdresKoduEkle.Text;
-            int bk = int.Parse(textBox1.Text);
-
-            int bt = int.Parse(textBox2.Text);
+            int bk, bt;
+            if (!int.TryParse(textBox1.Text, out bk) || !int.TryParse(textBox2.Text, out bt))
+            {
+                MessageBox.Show("Adres Aralığı Giriniz", "...:::Uyarı:::...", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             for (int x = bk; x <= bt; x++)
             {

@@ -28,6 +28,7 @@ namespace Norvelia
 	    }
             else if(MessageBox.Show("SEÇTİĞİNİZ SAYIM FİŞİ BUGÜN OLARAK DEPO STOĞUNUZU EŞİTLEYECEKTİR.EMİNMİSİNİZ?","DİKKAT",MessageBoxButtons.OKCancel,MessageBoxIcon.Question,MessageBoxDefaultButton.Button2).ToString() == "OK")
             {
+                DbConnection Baglanti2 = new DbConnection();
                 try
                 {
                     Baglanti.Baglan();
@@ -42,8 +43,9 @@ namespace Norvelia
                     // A second connection is opened because the first one stays busy with the open
                     // reader for the whole loop. Commands sent on that connection while the reader
                     // is open would fail unless the connection string allows several result sets.
-                    DbConnection Baglanti2 = new DbConnection();
+                    // The differences and the slip's mark are written in one transaction.
                     Baglanti2.Baglan();
+                    SqlTransaction islem = Baglanti2.conn.BeginTransaction();
                     while (oku.Read())
                     {
                         decimal asil = decimal.Parse(oku["MIKTAR"].ToString());
@@ -52,7 +54,7 @@ namespace Norvelia
                         // ('C') at that address, stock code, lot and warehouse. Only rows with
                         // SILINDIMI=0 are counted.
                         string sorgu2 = "SELECT (dbo.adresGirenMiktar(ADRESKODU,STOKKODU,PARTINO,URETIMTARIHI,BIRIMKODU,DEPOKODU,SUBEKODU,YERLESTIRMETARIHI,'G')-dbo.adresGirenMiktar(ADRESKODU,STOKKODU,PARTINO,URETIMTARIHI,BIRIMKODU,DEPOKODU,SUBEKODU,YERLESTIRMETARIHI,'C')) AS MIKTAR FROM ZZZ_ADRESYERLESIM WHERE STOKKODU=@stokkodu AND ADRESKODU=@adreskodu AND PARTINO=@partino AND DEPOKODU=@depokodu AND SILINDIMI=0";
-                        SqlCommand cmdAktif = new SqlCommand(sorgu2, Baglanti2.conn);
+                        SqlCommand cmdAktif = new SqlCommand(sorgu2, Baglanti2.conn, islem);
                         cmdAktif.Parameters.AddWithValue("@stokkodu", oku["STOKKODU"].ToString());
                         cmdAktif.Parameters.AddWithValue("@adreskodu", oku["ADRESKODU"].ToString());
                         cmdAktif.Parameters.AddWithValue("@partino", oku["PARTINO"].ToString());
@@ -83,7 +85,7 @@ namespace Norvelia
                             komut = "INSERT INTO ZZZ_ADRESYERLESIM(ADRESKODU,STOKKODU,PARTINO,URETIMTARIHI,BIRIMKODU,MIKTAR,PAY,PAYDA,YERLESTIRMETARIHI,GIRISCIKISTIPI,TIPI,TERMINALID,SUBEKODU,DEPOKODU,GELENID,FISNO,ASILCARI,ADRESCARI,SILINDIMI) VALUES ('100',@stokkodu,@partino,@uretimtarihi,@birimkodu,@miktar,@pay,@payda,GETDATE(),'C','ADRESLEME','',0,@depokodu,0,@fisno,'','',0)";
                         }
 
-                        SqlCommand cmd2 = new SqlCommand(komut, Baglanti2.conn);
+                        SqlCommand cmd2 = new SqlCommand(komut, Baglanti2.conn, islem);
                         cmd2.Parameters.AddWithValue("@stokkodu", oku["STOKKODU"].ToString());
                         cmd2.Parameters.AddWithValue("@partino", oku["PARTINO"].ToString());
                         cmd2.Parameters.AddWithValue("@uretimtarihi", string.Format("{0:yyyy-MM-dd}", oku["URETIMTARIHI"]));
@@ -99,19 +101,23 @@ namespace Norvelia
                     }
                     oku.Close();
 
-                    // After the loop, every count row of this slip and date is marked deleted,
-                    // including rows whose differences were written before any failure.
+                    // After the loop, every count row of this slip and date is marked deleted.
+                    // On any failure nothing is committed: closing the connection rolls the
+                    // differences back and the error is shown.
                     string sorgu3 = "UPDATE ZZZ_ADRESSAYIM SET SILINDIMI=1 WHERE FISNO=@fisno AND YERLESTIRMETARIHI=@tarih";
-                    SqlCommand cmd3 = new SqlCommand(sorgu3, Baglanti2.conn);
+                    SqlCommand cmd3 = new SqlCommand(sorgu3, Baglanti2.conn, islem);
                     cmd3.Parameters.AddWithValue("@fisno", cmbSayimFisno.Text);
                     cmd3.Parameters.AddWithValue("@tarih", string.Format("{0:yyyy-MM-dd}", dtSayimTariihi.Value));
                     cmd3.ExecuteNonQuery();
+                    islem.Commit();
                     Baglanti2.Kapat();
                     Baglanti.Kapat();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Baglanti2.Kapat();
                     Baglanti.Kapat();
+                    MessageBox.Show(ex.Message, "SAYIM KESİNLEŞTİRME HATASI", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }

@@ -91,7 +91,11 @@ namespace Norvelia.Tests
         {
             frmAktarma f = Ac();
             Ortam.Calistir("INSERT INTO ZZZ_ADRESKODLARI(ADRESKODU,ADRESACIKLAMA) VALUES ('R-2','Eski')");
-            Yaz(f, "txtAdresKoduEkle", "R-"); Yaz(f, "textBox1", "1"); Yaz(f, "textBox2", "4");
+            Yaz(f, "txtAdresKoduEkle", "R-"); Yaz(f, "textBox1", ""); Yaz(f, "textBox2", "4");
+            // Boş başlangıç kutusu uyarı verir, bir şey eklemez.
+            Ortam.Cagir(f, "textBox2_KeyDown", null, new KeyEventArgs(Keys.Enter));
+            Assert.Contains(Ortam.Mesajlar, m => m.Contains("Adres Aralığı Giriniz"));
+            Yaz(f, "textBox1", "1");
             // Enter dışındaki tuş bir şey yapmaz.
             Ortam.Cagir(f, "textBox2_KeyDown", null, new KeyEventArgs(Keys.Tab));
             Assert.Equal(1, Say("SELECT COUNT(*) FROM ZZZ_ADRESKODLARI"));
@@ -260,6 +264,14 @@ namespace Norvelia.Tests
             Assert.Equal(2, Say("SELECT COUNT(*) FROM ZZZ_ADRESYERLESIM WHERE ADRESKODU='100'"));
             Assert.Equal(3, Say("SELECT COUNT(*) FROM ZZZ_ADRESSAYIM WHERE FISNO='SY1' AND SILINDIMI=1"));
             Assert.Equal(0, Say("SELECT COUNT(*) FROM ZZZ_ADRESSAYIM WHERE FISNO<>'SY1' AND SILINDIMI=1"));
+
+            // Miktarı boş bir sayım satırı kesinleştirmeyi durdurur: hata gösterilir, fiş işaretlenmez.
+            Ortam.Calistir(ekle, "A02", "S2", "P2", DBNull.Value, 4, "2024-03-15", "SY2");
+            cmb.Text = "SY2";
+            Ortam.Tikla(f, "btnSayimKesinlestir");
+            Ortam.Bekle(300);
+            Assert.Contains(Ortam.Mesajlar, m => m.Contains("SAYIM KESİNLEŞTİRME HATASI"));
+            Assert.Equal(0, Say("SELECT COUNT(*) FROM ZZZ_ADRESSAYIM WHERE FISNO='SY2' AND SILINDIMI=1"));
             Ortam.Birak(f);
         }
 

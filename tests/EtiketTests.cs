@@ -147,7 +147,7 @@ namespace Norvelia.Tests
         }
 
         [Fact]
-        public void TasarimiBulunmayanEtiketBekler_SevkiyatEtiketiYineDePasifOlur()
+        public void TasarimiBulunmayanEtiketVeSevkiyatEtiketiPasifOlur_DosyasiOlmayanBekler()
         {
             frmAktarma f = Ac();
             Yazici(1);
@@ -159,13 +159,14 @@ namespace Norvelia.Tests
 
             Tikla(f, 3);
             Assert.False(Directory.Exists(spool));
-            Assert.Equal(1L, Aktif("MBTETIKETLER"));
+            Assert.Equal(0L, Aktif("MBTETIKETLER"));
             Assert.Equal(0L, Aktif("MBTSEVKIYATETIKETLERI"));
 
             // Kayıtlı ama dosyası olmayan tasarım: hata mesajı çıkar, satır yine bekler.
             string yok = Tasarim("YOK", "", "<Label Text=\"[StokAdi1]\" />");
             File.Delete(yok);
-            Tikla(f, 1);
+            Etiket("1", "S1", "YOK", 1);
+            Tikla(f, 2);
             Ortam.Bekle(300);
             Assert.Contains(Ortam.Mesajlar, m => m.Contains("YOK.repx"));
             Assert.Equal(1L, Aktif("MBTETIKETLER"));
