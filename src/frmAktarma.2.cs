@@ -237,8 +237,7 @@ namespace Norvelia
                 mob.SQLCalistir(sqlSatiriCalistir);
 
 			}
-			// siparisAcikmi is created only inside this block. On a database where
-			// sevkEdilenMiktar already exists but siparisAcikmi does not, it is never created.
+			// sevkEdilenMiktar and siparisAcikmi are each created when missing.
 			if (mob.fonksiyonVarmi("sevkEdilenMiktar")==0)
 			{
 				// Returns the total STHAR_GCMIK from stock movements that point to the given order
@@ -256,7 +255,10 @@ namespace Norvelia
 				sqlSatiriCalistir=sqlSatiriCalistir+"  RETURN @VAL\r\n"; 
 				sqlSatiriCalistir=sqlSatiriCalistir+"END"; 
 				mob.SQLCalistir(sqlSatiriCalistir);
-
+				sonuc=1;
+			}
+			if (mob.fonksiyonVarmi("siparisAcikmi")==0)
+			{
 				// Returns 1 while the moved quantity for the order is less than the ordered
 				// quantity, and 0 otherwise. For example, 40 moved against 100 ordered gives 1,
 				// and 100 or more gives 0. An order with no lines has both totals at 0 and gives
@@ -1310,14 +1312,16 @@ namespace Norvelia
 				sonuc=1;
 			}
 			
-			// The stored procedure is created only inside this ACIKLAMA2 check. If ACIKLAMA2
-			// already exists, the procedure is not created here, even when it is missing. This
-			// block does not set sonuc.
+			// The stored procedure has its own check, so a database that already has ACIKLAMA2
+			// still gets it. Neither block sets sonuc.
 			if (mob.KolonVarmi("ZZZ_TABLOSAYIM","ACIKLAMA2")==0)
 			{
 				
 				sqlSatiriCalistir="ALTER TABLE ZZZ_TABLOSAYIM ADD ACIKLAMA2 NVARCHAR (255) NULL";
                 mob.SQLCalistir(sqlSatiriCalistir);
+			}
+			if (mob.SQLSayi("SELECT COUNT(*) AS SAYI FROM sysobjects WHERE name='REZERVESTOKKULLAN' AND xtype='P'")==0)
+			{
 
 				// Uses up reserved stock at an address. It reads the terminal's REZERVE row for
 				// the given stock, address, lot, production date, order and customers. It then
@@ -1331,9 +1335,7 @@ namespace Norvelia
 				sqlSatiriCalistir=sqlSatiriCalistir+"      @URETIMTARIHI SMALLDATETIME,\r\n"; 
 				sqlSatiriCalistir=sqlSatiriCalistir+"      @YERLESTIRMETARIHI SMALLDATETIME,\r\n"; 
 				sqlSatiriCalistir=sqlSatiriCalistir+"      @MIKTAR FLOAT,\r\n"; 
-				// @BIRIMKODU is only NVARCHAR(2), so a longer unit code passed in is cut to two
-				// characters before it is stored.
-				sqlSatiriCalistir=sqlSatiriCalistir+"      @BIRIMKODU NVARCHAR(2),\r\n"; 
+				sqlSatiriCalistir=sqlSatiriCalistir+"      @BIRIMKODU NVARCHAR(50),\r\n"; 
 				sqlSatiriCalistir=sqlSatiriCalistir+"      @PAY FLOAT,\r\n"; 
 				sqlSatiriCalistir=sqlSatiriCalistir+"      @PAYDA FLOAT,\r\n"; 
 				sqlSatiriCalistir=sqlSatiriCalistir+"      @TERMINALID INT,\r\n"; 

@@ -82,7 +82,7 @@ namespace Norvelia
             string sqlAktarilmayanEtiket = "" +
                                            "SELECT SUM(T1.MIKTAR) AS SAYI FROM (\r\n" +
                                            "SELECT ISNULL(COUNT(*),0) as MIKTAR FROM MBTSEVKIYATETIKETLERI WHERE AKTIF=1\r\n" +
-                                           "UNION\r\n" +
+                                           "UNION ALL\r\n" +
                                            "SELECT ISNULL(SUM(MIKTAR),0) AS MIKTAR FROM MBTETIKETLER WHERE AKTIF=1\r\n" +
                                            ") T1" +
                                            "";
@@ -90,7 +90,7 @@ namespace Norvelia
             string sqlAktarilanEtiket = "" +
                                         "SELECT SUM(T1.MIKTAR) AS SAYI FROM (\r\n" +
                                         "SELECT ISNULL(COUNT(*),0) as MIKTAR FROM MBTSEVKIYATETIKETLERI WHERE AKTIF=0\r\n" +
-                                        "UNION\r\n" +
+                                        "UNION ALL\r\n" +
                                         "SELECT ISNULL(SUM(MIKTAR),0) AS MIKTAR FROM MBTETIKETLER WHERE AKTIF=0\r\n" +
                                         ") T1" +
                                         "";
@@ -240,8 +240,8 @@ namespace Norvelia
             {
                 Byte[] imageBitsAsBinary = (Byte[])okur["BILGI"];
                 using (System.IO.MemoryStream ms = new System.IO.MemoryStream(imageBitsAsBinary))
+                using (Image img = Image.FromStream(ms))
                 {
-                    Image img = Image.FromStream(ms);
                     string savePath = @"C:\NetsisDepo\WS\Images\" + stokKodu + ".jpg";
                     retVal = savePath;
                     if (File.Exists(savePath)) { File.Delete(savePath); }
@@ -418,6 +418,7 @@ namespace Norvelia
         private void EtiketYazDevexSevkiyat()
         {
             SqlConnection conn = new SqlConnection(frmGiris.connString);
+            SqlConnection conn33 = null;
             try
             {
                 string PrintTitle = "0";
@@ -448,7 +449,7 @@ namespace Norvelia
                     string queryVarmi = NorveliaServer.clsGuncelle.kayitliSablonSorguCumlesiVarmi(sablonAdi + ".repx");
                     if (queryVarmi != "")
                     {
-                        SqlConnection conn33 = new SqlConnection(frmGiris.connString);
+                        conn33 = new SqlConnection(frmGiris.connString);
                         conn33.Open();
                         string SQL33 = "SET DATEFORMAT ymd SELECT * FROM MBTEVRAKSABLONLAR WHERE DOSYAADI=@dosyaAdi";
                         SqlCommand execSQL33 = new SqlCommand(SQL33, conn33);
@@ -489,8 +490,8 @@ namespace Norvelia
                                         // A '*' in the stored printer name stands for a backslash,
                                         // so "**srv*lbl" becomes the network printer path
                                         // "\\srv\lbl".
-                                        void1.Print(okur["YAZICIADI"].ToString().Replace("*", "\\"));
                                         void1.ShowPrintStatusDialog = false;
+                                        void1.Print(okur["YAZICIADI"].ToString().Replace("*", "\\"));
                                     }
                                     Islemler.sqlCalistir("UPDATE MBTSEVKIYATETIKETLERI SET AKTIF=0 WHERE ID=" + okur["ID"].ToString(), false, "", "");
 
@@ -510,8 +511,8 @@ namespace Norvelia
                                     if (etiketMiktari == "0")
                                         etiketMiktari = "1";
                                     int yazdirilacakEtiketSayisi = System.Int32.Parse(etiketMiktari);
-                                    void1.Print(okur["YAZICIADI"].ToString().Replace("*", "\\"));
                                     void1.ShowPrintStatusDialog = false;
+                                    void1.Print(okur["YAZICIADI"].ToString().Replace("*", "\\"));
                                     Islemler.sqlCalistir("UPDATE MBTSEVKIYATETIKETLERI SET AKTIF=0 WHERE ID=" + okur["ID"].ToString(), false, "", "");
                                 }
 
@@ -528,8 +529,10 @@ namespace Norvelia
                 okur.Close();
                 conn.Close();
             }
-            catch
+            catch (System.Exception err)
             {
+                mob.Netsislogkaydet(err.Message, "SEVKIYAT ETIKETI", DateTime.Now.ToString(), "0");
+                if (conn33 != null) conn33.Close();
                 conn.Close();
             }
 
@@ -543,7 +546,8 @@ namespace Norvelia
 
         /// <summary>
         /// The result always holds its rows in a table named "Dt", which the report templates bind
-        /// to. If the query fails, an empty DataSet comes back and the report prints without data.
+        /// to. If the query fails, the error goes to the caller, so no blank label is printed and
+        /// the label row stays active.
         /// </summary>
         private System.Data.DataSet DataSetDondur(string sql, params SqlParameter[] parametreler)
         {
@@ -560,6 +564,7 @@ namespace Norvelia
             catch
             {
                 conn.Close();
+                throw;
             }
             return DataSet;
         }
@@ -595,6 +600,7 @@ namespace Norvelia
         private void EtiketYazDevexSistemeTanimliOlanlar()
         {
             SqlConnection conn = new SqlConnection(frmGiris.connString);
+            SqlConnection conn33 = null;
             try
             {
                 string PrintTitle = "0";
@@ -731,7 +737,7 @@ namespace Norvelia
                     #region 2.Etiket Tasarimlarini Veritabanindan Okutup Yazdirma
                     else if (query != "")
                     {
-                        SqlConnection conn33 = new SqlConnection(frmGiris.connString);
+                        conn33 = new SqlConnection(frmGiris.connString);
                         conn33.Open();
                         string SQL33 = "SET DATEFORMAT ymd SELECT * FROM MBTEVRAKSABLONLAR WHERE DOSYAADI=@dosyaAdi";
                         SqlCommand execSQL33 = new SqlCommand(SQL33, conn33);
@@ -785,6 +791,7 @@ namespace Norvelia
             catch (System.Exception err)
             {
                 MessageBox.Show(err.Message.ToString());
+                if (conn33 != null) conn33.Close();
                 conn.Close();
             }
 

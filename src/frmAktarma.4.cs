@@ -124,7 +124,7 @@ namespace Norvelia
             catch
             {
                 Baglanti.Kapat();
-
+                MessageBox.Show("adres rapor hatası");
             }
 
 
@@ -209,7 +209,7 @@ namespace Norvelia
             catch
             {
                 Baglanti.Kapat();
-
+                MessageBox.Show("sayım listeleme hatası");
             }
 
 
@@ -323,7 +323,7 @@ namespace Norvelia
             catch
             {
                 Baglanti.Kapat();
-
+                MessageBox.Show("adres listeleme hatası");
             }
 
 
@@ -621,6 +621,7 @@ namespace Norvelia
             catch
             {
                 Baglanti.Kapat();
+                throw;
             }
             return varmi;
         }
@@ -811,7 +812,8 @@ namespace Norvelia
             }
             catch
             {
-
+                Baglanti.Kapat();
+                throw;
             }
 
             return stokAdi;
@@ -842,7 +844,8 @@ namespace Norvelia
             }
             catch
             {
-
+                Baglanti.Kapat();
+                throw;
             }
 
             return stokAdi;

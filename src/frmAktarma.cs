@@ -352,6 +352,7 @@ END", 0);
             catch
             {
                 Baglanti.Kapat();
+                MessageBox.Show("sayım fişi listeleme hatası");
             }
         }
     }
