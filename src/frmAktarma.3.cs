@@ -487,10 +487,10 @@ namespace Norvelia
                                         if (etiketMiktari == "0")
                                             etiketMiktari = "1";
                                         int yazdirilacakEtiketSayisi = System.Int32.Parse(etiketMiktari);
+                                        void1.ShowPrintStatusDialog = false;
                                         // A '*' in the stored printer name stands for a backslash,
                                         // so "**srv*lbl" becomes the network printer path
                                         // "\\srv\lbl".
-                                        void1.ShowPrintStatusDialog = false;
                                         void1.Print(okur["YAZICIADI"].ToString().Replace("*", "\\"));
                                     }
                                     Islemler.sqlCalistir("UPDATE MBTSEVKIYATETIKETLERI SET AKTIF=0 WHERE ID=" + okur["ID"].ToString(), false, "", "");
