@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
@@ -25,9 +26,8 @@ namespace Norvelia
                 string USERCODE = "0";
                 Conn.Baglan();
                 // Each returned row defines a group: same USERCODE, TIPI, PALETSAYISI and PALETNO.
-                // The inner query reloads the whole group for every outer row, so a group with
-                // several pending rows is processed once per row.
-                string yaz = "SELECT * FROM ZZZ_MBTETIKET WHERE AKTIF=1 AND ETIKETYAZILDIMI=0 AND TIPI<>'SEVKIYAT' ORDER BY USERCODE,PALETSAYISI,PALETNO ASC";
+                // The inner query loads the whole group, so each group is returned once.
+                string yaz = "SELECT DISTINCT USERCODE,TIPI,PALETSAYISI,PALETNO FROM ZZZ_MBTETIKET WHERE AKTIF=1 AND ETIKETYAZILDIMI=0 AND TIPI<>'SEVKIYAT' ORDER BY USERCODE,PALETSAYISI,PALETNO ASC";
                 SqlDataReader Oku;
                 SqlCommand Komut = new SqlCommand(yaz, Conn.conn);
                 Oku = Komut.ExecuteReader();
@@ -55,9 +55,9 @@ namespace Norvelia
 
                         string backupDir = NORVELIA + USERCODE + "\\" + DateTime.Today.Day.ToString() + "_" + DateTime.Today.Month.ToString() + "_" + DateTime.Today.Year.ToString() + "\\" + yeniDosyaAdi + ".PRN";
                         // Once today's date-named file exists, the name gains the time to the
-                        // second. The variable is not reset, so later groups in this run keep the
-                        // timestamped form. A StreamWriter on an existing path replaces that file.
-                        if (File.Exists(backupDir)) { yeniDosyaAdi = DateTime.Now.Day.ToString() + "." + DateTime.Now.Month.ToString() + "." + DateTime.Now.Year.ToString() + "." + DateTime.Now.Hour.ToString() + "." + DateTime.Now.Minute.ToString() + "." + DateTime.Now.Second.ToString(); }
+                        // millisecond. The variable is not reset, so later groups in this run keep
+                        // the timestamped form. A StreamWriter on an existing path replaces that file.
+                        if (File.Exists(backupDir)) { yeniDosyaAdi = DateTime.Now.Day.ToString() + "." + DateTime.Now.Month.ToString() + "." + DateTime.Now.Year.ToString() + "." + DateTime.Now.Hour.ToString() + "." + DateTime.Now.Minute.ToString() + "." + DateTime.Now.Second.ToString() + "." + DateTime.Now.Millisecond.ToString(); }
                         backupDir = NORVELIA + USERCODE + "\\" + DateTime.Today.Day.ToString() + "_" + DateTime.Today.Month.ToString() + "_" + DateTime.Today.Year.ToString() + "\\" + yeniDosyaAdi + ".PRN";
                         // This file collects the filled template for the whole group. It is closed
                         // before being read back and sent.
@@ -77,6 +77,7 @@ namespace Norvelia
                         Komut2.Parameters.AddWithValue("@PALETSAYISI", Oku["PALETSAYISI"].ToString());
                         Komut2.Parameters.AddWithValue("@PALETNO", Oku["PALETNO"].ToString());
                         SqlDataReader Oku2 = Komut2.ExecuteReader();
+                        List<object> idler = new List<object>();
                         while (Oku2.Read())
                         {
                             string eAN13 = terminalEtiketSablonNe(USERCODE, NORVELIA + USERCODE + ".ini", "SABLONDOSYASIEAN13");
@@ -233,7 +234,7 @@ namespace Norvelia
                             }
                             readFile.Close();
                             readFile = null;
-
+                            idler.Add(Oku2["ID"]);
 
 
                         }
@@ -253,16 +254,23 @@ namespace Norvelia
                         sr.Close();
 
                         bool durum = false;
-                        // A false result leaves the job flag unchanged, and the row is picked up
-                        // again on the next run.
+                        // A false result leaves the job flags unchanged, and the rows are picked
+                        // up again on the next run.
                         durum = RawPrinterHelper.SendStringToPrinter(yazicisi, yazilacak);
 
                         if (durum == true)
                         {
-                            // The printed flag is set on the row that started this group, by its
-                            // ID.
-                            string sqlString = "UPDATE ZZZ_MBTETIKET SET ETIKETYAZILDIMI=1 WHERE ID=" + Oku["ID"].ToString();
-                            SQLCalistir(sqlString, Convert.ToDouble("0"));
+                            // The printed flag is set on every row of the group that went into the
+                            // job, by its ID.
+                            DbConnection Conn3 = new DbConnection();
+                            Conn3.Baglan();
+                            foreach (object id in idler)
+                            {
+                                SqlCommand Komut3 = new SqlCommand("UPDATE ZZZ_MBTETIKET SET ETIKETYAZILDIMI=1 WHERE ID=@ID", Conn3.conn);
+                                Komut3.Parameters.AddWithValue("@ID", id);
+                                Komut3.ExecuteNonQuery();
+                            }
+                            Conn3.Kapat();
                         }
                     }
                 }
@@ -282,8 +290,8 @@ namespace Norvelia
 
 
         /// <summary>
-        /// Prints each label row through a generated batch file that copies the PRN file to an LPT
-        /// port mapped to the terminal's printer. Each printed row is then retired by setting
+        /// Prints each label group through a generated batch file that copies the PRN file to an
+        /// LPT port mapped to the terminal's printer. The group's rows are then retired by setting
         /// AKTIF=0.
         /// </summary>
         public void BarkodEtiketYaz(string etiketSayisi)
@@ -297,8 +305,8 @@ namespace Norvelia
                 string USERCODE = "0";
                 Conn.Baglan();
                 // There is no ETIKETYAZILDIMI filter here. Rows drop out only once the update
-                // below sets AKTIF=0.
-                string yaz = "SELECT * FROM ZZZ_MBTETIKET WHERE AKTIF=1 AND TIPI<>'SEVKIYAT' ORDER BY USERCODE,PALETSAYISI,PALETNO ASC";
+                // below sets AKTIF=0. Each returned row is one group, loaded by the inner query.
+                string yaz = "SELECT DISTINCT USERCODE,TIPI,PALETSAYISI,PALETNO FROM ZZZ_MBTETIKET WHERE AKTIF=1 AND TIPI<>'SEVKIYAT' ORDER BY USERCODE,PALETSAYISI,PALETNO ASC";
                 SqlDataReader Oku;
                 SqlCommand Komut = new SqlCommand(yaz, Conn.conn);
                 Oku = Komut.ExecuteReader();
@@ -321,11 +329,11 @@ namespace Norvelia
 
 
                         string backupDir = NORVELIA + USERCODE + "\\" + DateTime.Today.Day.ToString() + "_" + DateTime.Today.Month.ToString() + "_" + DateTime.Today.Year.ToString() + "\\" + yeniDosyaAdi + ".PRN";
-                        // If today's file exists, a name with the time to the second is used.
+                        // If today's file exists, a name with the time to the millisecond is used.
                         // StreamWriter replaces any file with the same name.
                         if (File.Exists(backupDir))
                         {
-                            yeniDosyaAdi = DateTime.Now.Day.ToString() + "." + DateTime.Now.Month.ToString() + "." + DateTime.Now.Year.ToString() + "." + DateTime.Now.Hour.ToString() + "." + DateTime.Now.Minute.ToString() + "." + DateTime.Now.Second.ToString();
+                            yeniDosyaAdi = DateTime.Now.Day.ToString() + "." + DateTime.Now.Month.ToString() + "." + DateTime.Now.Year.ToString() + "." + DateTime.Now.Hour.ToString() + "." + DateTime.Now.Minute.ToString() + "." + DateTime.Now.Second.ToString() + "." + DateTime.Now.Millisecond.ToString();
                         }
 
 
@@ -336,9 +344,9 @@ namespace Norvelia
                         // reader.
                         DbConnection Conn2 = new DbConnection();
                         Conn2.Baglan();
-                        // Plain equality is used here, so rows whose PALETSAYISI or PALETNO is
-                        // NULL are not matched by this query.
-                        SqlCommand Komut2 = new SqlCommand("SELECT  * FROM ZZZ_MBTETIKET WHERE AKTIF=1 AND USERCODE=@USERCODE AND TIPI=@TIPI AND PALETSAYISI=@PALETSAYISI AND PALETNO=@PALETNO ORDER BY ID ASC", Conn2.conn);
+                        // ISNULL makes NULL pallet fields compare as '', as DBNull.ToString() does
+                        // for the outer row.
+                        SqlCommand Komut2 = new SqlCommand("SELECT  * FROM ZZZ_MBTETIKET WHERE AKTIF=1 AND USERCODE=@USERCODE AND TIPI=@TIPI AND ISNULL(PALETSAYISI,'')=@PALETSAYISI AND ISNULL(PALETNO,'')=@PALETNO ORDER BY ID ASC", Conn2.conn);
                         Komut2.Parameters.AddWithValue("@USERCODE", int.Parse(USERCODE));
                         // TIPI is passed untrimmed, so trailing spaces in the column must match
                         // exactly.
@@ -346,6 +354,7 @@ namespace Norvelia
                         Komut2.Parameters.AddWithValue("@PALETSAYISI", Oku["PALETSAYISI"].ToString());
                         Komut2.Parameters.AddWithValue("@PALETNO", Oku["PALETNO"].ToString());
                         SqlDataReader Oku2 = Komut2.ExecuteReader();
+                        List<object> idler = new List<object>();
                         while (Oku2.Read())
                         {
                             string eAN13 = terminalEtiketSablonNe(USERCODE, NORVELIA + USERCODE + ".ini", "SABLONDOSYASIEAN13");
@@ -511,31 +520,42 @@ namespace Norvelia
                                 printBat.Close();
                                 printBat = null;
                             }
-                            // The batch runs minimized. Start does not wait for it to finish, so
-                            // the copy result is not checked.
+                            idler.Add(Oku2["ID"]);
+                        }
+                        // The inner reader is closed before its connection, and the group's PRN
+                        // writer is closed before the batch copies it.
+                        Oku2.Close();
+                        Conn2.Kapat();
+                        printFile.Close();
+                        printFile = null;
+                        // The batch runs minimized, once for the group's whole file. Its rows are
+                        // retired only when the batch ends without an error.
+                        if (idler.Count > 0)
+                        {
                             Process myProcess = new Process();
                             myProcess.StartInfo.WindowStyle = ProcessWindowStyle.Minimized;
                             myProcess.EnableRaisingEvents = true;
                             myProcess.StartInfo.FileName = printBatFile;
                             myProcess.Start();
+                            myProcess.WaitForExit();
+                            if (myProcess.ExitCode == 0)
+                            {
+                                DbConnection Conn3 = new DbConnection();
+                                Conn3.Baglan();
+                                // AKTIF=0 removes the rows from the outer query on later runs.
+                                foreach (object id in idler)
+                                {
+                                    SqlCommand Komut3 = new SqlCommand("UPDATE ZZZ_MBTETIKET SET AKTIF=0,ETIKETYAZILDIMI=1 WHERE ID=@ID", Conn3.conn);
+                                    // The IDs come from the inner reader, so each printed row is
+                                    // retired by its own ID.
+                                    Komut3.Parameters.AddWithValue("@ID", id);
+                                    Komut3.ExecuteNonQuery();
+                                }
+                                Conn3.Kapat();
+                            }
+                            myProcess.Dispose();
                             myProcess = null;
-                            DbConnection Conn3 = new DbConnection();
-                            Conn3.Baglan();
-                            // AKTIF=0 removes the row from the outer query on later runs, whatever
-                            // the batch did.
-                            SqlCommand Komut3 = new SqlCommand("UPDATE ZZZ_MBTETIKET SET AKTIF=0,ETIKETYAZILDIMI=1 WHERE ID=@ID", Conn3.conn);
-                            // The ID comes from the inner reader, so each printed row is retired
-                            // by its own ID.
-                            Komut3.Parameters.AddWithValue("@ID", Oku2["ID"]);
-                            Komut3.ExecuteNonQuery();
-                            Conn3.Kapat();
                         }
-                        // The inner reader is closed before its connection, and the group's PRN
-                        // writer is closed after.
-                        Oku2.Close();
-                        Conn2.Kapat();
-                        printFile.Close();
-                        printFile = null;
                     }
                 }
                 Oku.Close();

@@ -195,20 +195,23 @@ namespace Norvelia.Tests
                 foreach (string[] s in new[] { new[] { "8690001", "A19", "A20" }, new[] { "8690002", "B19", "" } })
                     Ortam.Calistir("INSERT INTO ZZZ_MBTETIKET (BARKOD,DEPONO,MIKTAR,USERCODE,AKTIF,ETIKETYAZILDIMI,TIPI,PALETSAYISI,PALETNO,BARKOD_19,BARKOD_20,PARTINO,ETIKETTARIHI) VALUES (@p0,1,1,1,1,0,'RAF',1,1,@p1,@p2,'PX','05/03/2025')", s[0], s[1], s[2]);
 
-                // Ham baskı: şablon doldurulup yedeğe yazılır; yazıcıya gidemeyen grup bekler.
+                // Ham baskı: grup bir kez doldurulup tek yedeğe yazılır; yazıcıya gidemeyen grup bekler.
                 new Norvelia().BarkodEtiketYazRawPrint("5");
-                string yedek = File.ReadAllText(Directory.GetFiles(klasor, "*.PRN").First(d => !d.EndsWith("RAF.PRN")));
+                string yedek = File.ReadAllText(Directory.GetFiles(klasor, "*.PRN").Single(d => !d.EndsWith("RAF.PRN")));
                 Assert.Equal("^FDElma |S1|" + 12.5.ToString("F2") + " |A19|A20^FS\n^FDArmut|S2|" + 7.25.ToString("F2") + " |B19|^FS\n", yedek.Replace("\r", ""));
                 Assert.Equal(0L, Convert.ToInt64(Ortam.Deger("SELECT COUNT(*) FROM ZZZ_MBTETIKET WHERE ETIKETYAZILDIMI=1")));
 
                 // Yazdırma açıkken timerEtiket çalışır: yedeği terminalin LPT kapısına kopyalayan .bat yazılır.
                 Assert.True(Ortam.Al<Timer>(f, "timerEtiket").Enabled);
+                // Palet alanları boş satır kendi grubunda (ilk) basılır; .bat yedeği dosya kapandıktan sonra kopyalar.
+                Ortam.Calistir("INSERT INTO ZZZ_MBTETIKET (BARKOD,DEPONO,MIKTAR,USERCODE,AKTIF,ETIKETYAZILDIMI,TIPI,BARKOD_19,BARKOD_20) VALUES ('8690002',1,1,1,1,0,'RAF','C19','C20')");
                 Exception hata = Record.Exception(() => Ortam.Cagir(f, "timerEtiket_Tick", f, EventArgs.Empty));
                 string bat = File.ReadAllText(@"C:\Program Files\NORVELIA\NetsisDepo\\barkod1.bat");
                 Assert.Contains("NET USE LPT2 ZEBRA1 /yes", bat);
                 Assert.Contains("COPY \"C:\\Program Files\\NORVELIA\\NetsisDepo\\1\\", bat);
+                Assert.Equal("^FDArmut|S2|" + 7.25.ToString("F2") + " |C19|C20^FS\n", File.ReadAllText(Regex.Match(bat, "COPY \"(.*)\"").Groups[1].Value).Replace("\r", ""));
                 // Windows dışında .bat açılamazsa satırlar bekler; açılırsa basılmış sayılır.
-                Assert.Equal(hata == null ? 0L : 2L, Aktif("ZZZ_MBTETIKET"));
+                Assert.Equal(hata == null ? 0L : 3L, Aktif("ZZZ_MBTETIKET"));
             }
             finally
             {
