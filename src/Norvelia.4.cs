@@ -28,15 +28,20 @@ namespace Norvelia
         }
 
         /// <summary>
-        /// Şirket veritabanında (Netsis tabloları) bir komut çalıştırır.
+        /// Şirket veritabanında (Netsis tabloları) bir komut çalıştırır. Parametrelerin adı ve
+        /// değeri komuta kopyalanır; aynı dizi birden çok komutta kullanılabilir.
         /// </summary>
-        public void SQLCalistirNorvelia(string sql, int x)
+        public void SQLCalistirNorvelia(string sql, int x, params System.Data.SqlClient.SqlParameter[] parametreler)
         {
             DbConnectionUzak db = new DbConnectionUzak();
             try
             {
                 db.Baglan(frmGiris.sirketVeritabani);
                 System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(sql, db.conn);
+                foreach (System.Data.SqlClient.SqlParameter p in parametreler)
+                {
+                    cmd.Parameters.AddWithValue(p.ParameterName, p.Value);
+                }
                 cmd.ExecuteNonQuery();
                 db.Kapat();
             }

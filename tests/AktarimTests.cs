@@ -119,6 +119,27 @@ namespace Norvelia.Tests
             Assert.Equal(8, Sayi(string.Format(satir, "STHAR_GCMIK"), "DAT001", "9", "STK-A"));
             Assert.Equal(2, Sayi("SELECT COUNT(*) FROM TBLSERITRA"));
             Assert.Equal("0/4", Kutu(f, "DAT"));
+
+            // Fiş numarası ve açıklama kesme işareti taşıyabilir; seri girişi alan şube ve depoya yazılır
+            Ortam.Calistir(ek, "STK-B", 1, Tarih, "DAT'003", "SR-C");
+            Ortam.Calistir(ek, "STK-B", 2, Tarih, "DAT'003", "");
+            Ortam.Calistir("UPDATE ZZZ_TABLODAT SET ACIKLAMA='Ankara''ya sevk' WHERE FISNO='DAT''003'");
+            Tik(f);
+            Assert.Equal(3, Sayi(string.Format(satir, "STHAR_GCMIK"), "DAT'003", "8", "STK-B"));
+            Assert.Equal(3, Sayi(string.Format(satir, "STHAR_GCMIK"), "DAT'003", "9", "STK-B"));
+            Assert.Equal("Ankara'ya sevk", Ortam.Deger("SELECT ACIKLAMA FROM TBLFATUIRS WHERE FATIRS_NO='DAT''003' AND FTIRSIP='8'"));
+            const string seri = "SELECT CAST(SUBE_KODU AS varchar(5))+'/'+CAST(DEPOKOD AS varchar(5)) FROM TBLSERITRA WHERE SERI_NO=@p0 AND GCKOD=@p1";
+            Assert.Equal("1/1", Ortam.Deger(seri, "SR-C", "C"));
+            Assert.Equal("2/2", Ortam.Deger(seri, "SR-C", "G"));
+
+            // Yerel depo uygulamasında da; tarihi boş satır hatasını loglar, bekler, tık sürer
+            frmGiris.lokalDepoUygulamasiVarmi = "1";
+            Ortam.Calistir(ek, "STK-B", 1, Tarih, "DAT004", "SR-D");
+            Ortam.Calistir(ek, "STK-A", 1, DBNull.Value, "DAT005", "");
+            Tik(f);
+            Assert.Equal("2/2", Ortam.Deger(seri, "SR-D", "G"));
+            Assert.Equal(1, Sayi("SELECT COUNT(*) FROM ZZZ_TABLODAT WHERE AKTARILDI=0 AND FISNO='DAT005'"));
+            Assert.Contains(Log("DAT"), h => h.Contains("FormatException"));
             Ortam.Birak(f);
         }
 
@@ -170,6 +191,18 @@ namespace Norvelia.Tests
             Assert.Equal("0/2", Kutu(f, "SATISIRSALIYESI"));
             Assert.Equal("0/3", Kutu(f, "ALISIRSALIYESI"));
             Assert.Equal(5, Log("IRSALIYE").Count);
+
+            // Netsis satırı reddederse (burada tekil dizin) başlık bekler; engel kalkınca satır sonraki tıkta gider
+            Ortam.Calistir("CREATE UNIQUE INDEX IX_FIS_STOK ON TBLSTHAR (FISNO,STOK_KODU)");
+            Ortam.Calistir("INSERT INTO TBLSTHAR (FISNO,STOK_KODU) VALUES ('IRS004','STK-T')");
+            Ortam.Calistir(IrsUst, "IRS004", "C100", 10, Tarih, 0);
+            Ortam.Deger(IrsSatir, "STK-T", 1, Tarih, "C100", "IRS004", 0, "G");
+            Tik(f);
+            Assert.Equal(0, Sayi("SELECT AKTARILDI FROM ZZZ_TABLOIRSALIYEUST WHERE FATIRS_NO='IRS004'"));
+            Ortam.Calistir("DELETE FROM TBLSTHAR WHERE FISNO='IRS004'");
+            Tik(f);
+            Assert.Equal(1, Sayi("SELECT STHAR_GCMIK FROM TBLSTHAR WHERE FISNO='IRS004' AND STHAR_FTIRSIP='4'"));
+            Assert.Equal(1, Sayi("SELECT AKTARILDI FROM ZZZ_TABLOIRSALIYEUST WHERE FATIRS_NO='IRS004'"));
             Ortam.Birak(f);
         }
 
