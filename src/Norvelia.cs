@@ -328,7 +328,7 @@ namespace Norvelia
             try
             {
                 db.Baglan();
-                string strSql = "UPDATE ZZZ_TABLOIRSALIYEUST SET AKTARILDI=1 WHERE FATIRS_NO=@FATIRS_NO AND NOT EXISTS (SELECT * FROM ZZZ_TABLOIRSALIYE WHERE FISNO=@FATIRS_NO AND AKTARILDI=0)";
+                string strSql = "UPDATE ZZZ_TABLOIRSALIYEUST SET AKTARILDI=1 WHERE FATIRS_NO=@FATIRS_NO AND NOT EXISTS (SELECT * FROM ZZZ_TABLOIRSALIYE D WHERE D.FISNO=@FATIRS_NO AND D.TIPI=ZZZ_TABLOIRSALIYEUST.TIPI AND D.AKTARILDI=0)";
                 System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(strSql, db.conn);
                 cmd.Parameters.AddWithValue("@FATIRS_NO", FATIRS_NO ?? "");
                 cmd.ExecuteNonQuery();
