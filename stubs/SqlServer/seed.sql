@@ -112,7 +112,7 @@ CREATE TABLE TBLEVRAK(KAYITNO int IDENTITY(1,1) NOT NULL, KOD varchar(35), TIP s
 CREATE TABLE DOVIZ(SIRA tinyint NOT NULL, TARIH datetime NOT NULL, DOV_ALIS float, DOV_SATIS float,
  EFF_ALIS float, EFF_SATIS float)
 
--- Tables of the other accounting package that frmAktarma.3.cs reads (shipment and address details).
+-- Tables of the other accounting package that frmAktarma.AktarimVeEtiket.cs reads (shipment and address details).
 CREATE TABLE SIPARISLER (sip_evrakno_seri nvarchar(20), sip_evrakno_sira int, sip_tarih datetime,
  sip_musteri_kod nvarchar(25), sip_stok_kod nvarchar(25), sip_miktar float, sip_teslimturu nvarchar(4),
  sip_depono int, sip_adresno int)
