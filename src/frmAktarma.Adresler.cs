@@ -7,7 +7,7 @@ namespace Norvelia
 {
     public partial class frmAktarma : Form
     {
-        void terminaNoSorgula()
+        void terminalNoSorgula()
         {
             string terminalNo = "";
             terminalNo = txtTerminalNo.Text;
@@ -47,7 +47,7 @@ namespace Norvelia
 
         private void btnAdresSorgula_Click(object sender, EventArgs e)
         {
-            adreslemeListele_();
+            adreslemeListele();
             
         }
 
@@ -138,7 +138,7 @@ namespace Norvelia
             try
             {
                 Baglanti.Baglan();
-                string q = "SELECT (dbo.adresGirenMiktarSayim(ADRESKODU,STOKKODU,PARTINO,URETIMTARIHI,BIRIMKODU,DEPOKODU,SUBEKODU,'G')-dbo.adresGirenMiktarSayim(ADRESKODU,STOKKODU,PARTINO,URETIMTARIHI,BIRIMKODU,DEPOKODU,SUBEKODU,'C')) AS DPMIKTAR,ASY.MIKTAR,ADRESKODU,STOKKODU,PARTINO,URETIMTARIHI,BIRIMKODU,PAY,PAYDA,YERLESTIRMETARIHI,SUBEKODU,DEPOKODU,S.OLCU_BR2,dbo.TRK(S.STOK_ADI) AS STOK_ADI FROM ZZZ_ADRESSAYIM ASY,TBLSTSABIT S WHERE 1=1 AND ASY.SILINDIMI=0 AND ASY.STOKKODU=S.STOK_KODU AND YERLESTIRMETARIHI='" + string.Format("{0:yyyy-MM-dd}", dtSayimTariihi.Value) + "' AND FISNO=@fisNo";
+                string q = "SELECT (dbo.adresGirenMiktarSayim(ADRESKODU,STOKKODU,PARTINO,URETIMTARIHI,BIRIMKODU,DEPOKODU,SUBEKODU,'G')-dbo.adresGirenMiktarSayim(ADRESKODU,STOKKODU,PARTINO,URETIMTARIHI,BIRIMKODU,DEPOKODU,SUBEKODU,'C')) AS DPMIKTAR,ASY.MIKTAR,ADRESKODU,STOKKODU,PARTINO,URETIMTARIHI,BIRIMKODU,PAY,PAYDA,YERLESTIRMETARIHI,SUBEKODU,DEPOKODU,S.OLCU_BR2,dbo.TRK(S.STOK_ADI) AS STOK_ADI FROM ZZZ_ADRESSAYIM ASY,TBLSTSABIT S WHERE 1=1 AND ASY.SILINDIMI=0 AND ASY.STOKKODU=S.STOK_KODU AND YERLESTIRMETARIHI='" + string.Format("{0:yyyy-MM-dd}", dtSayimTarihi.Value) + "' AND FISNO=@fisNo";
                 string w = "";
                 List<SqlParameter> p = new List<SqlParameter>();
                 p.Add(new SqlParameter("@fisNo", cmbSayimFisno.Text));
@@ -216,7 +216,7 @@ namespace Norvelia
         }
 
 
-        void adreslemeListele_()
+        void adreslemeListele()
         {
 
             try
@@ -329,7 +329,7 @@ namespace Norvelia
 
         }
 
-        void detay()
+        void seciliSatirlariSil()
         {
             string kod = "";
             for (int x = 0; x <lvListeAdresleme.Items.Count; x++)
@@ -352,7 +352,7 @@ namespace Norvelia
 
         private void satırSilToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            detay();
+            seciliSatirlariSil();
             btnAdresSorgula_Click(sender, e);
         }
 
@@ -702,7 +702,7 @@ namespace Norvelia
 
       
 
-        private void adresSiLToolStripMenuItem_Click(object sender, EventArgs e)
+        private void adresSilToolStripMenuItem_Click(object sender, EventArgs e)
         {
             string kod = "";
             for (int x = 0; x < lvListeAdresEkle.Items.Count; x++)
@@ -720,12 +720,12 @@ namespace Norvelia
             }
         }
 
-        void ozel()
+        void adresAraligiKaydet()
         {
             string kod = "";
             kod = txtAdresKoduEkle.Text;
             int bk, bt;
-            if (!int.TryParse(textBox1.Text, out bk) || !int.TryParse(textBox2.Text, out bt))
+            if (!int.TryParse(txtAdresAralikBaslangic.Text, out bk) || !int.TryParse(txtAdresAralikBitis.Text, out bt))
             {
                 MessageBox.Show("Adres Aralığı Giriniz", "...:::Uyarı:::...", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -747,12 +747,12 @@ namespace Norvelia
             }
         }
 
-        private void textBox2_KeyDown(object sender, KeyEventArgs e)
+        private void txtAdresAralikBitis_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter)
             {
 
-                ozel();
+                adresAraligiKaydet();
                 adresEkleListele();
 
             }
@@ -823,7 +823,7 @@ namespace Norvelia
         string musteriAdiNe(string musteriKodu)
         {
 
-            string stokAdi = "";
+            string musteriAdi = "";
             try
             {
                 Baglanti.Baglan();
@@ -835,7 +835,7 @@ namespace Norvelia
 
                 if (r.Read())
                 {
-                    stokAdi = r["CARI_ISIM"].ToString();
+                    musteriAdi = r["CARI_ISIM"].ToString();
                 }
 
                 r.Close();
@@ -848,7 +848,7 @@ namespace Norvelia
                 throw;
             }
 
-            return stokAdi;
+            return musteriAdi;
         }
 
         private void btnAdresCari_Click(object sender, EventArgs e)

@@ -892,7 +892,7 @@ namespace Norvelia
 
         private void btnSorgula_Click(object sender, EventArgs e)
         {
-            this.terminaNoSorgula();
+            this.terminalNoSorgula();
         }
     }
 }

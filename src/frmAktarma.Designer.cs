@@ -80,8 +80,8 @@ namespace Norvelia
             this.btnPaletRaporu = new Button();
             this.btnGorev = new Button();
             this.btnSablonTasarimlari = new Button();
-            this.button4 = new Button();
-            this.button5 = new Button();
+            this.btnTerminalTanimlari = new Button();
+            this.btnKamyonTonaj = new Button();
             this.button1 = new Button();
             this.button3 = new Button();
             this.lvListe = new ListView();
@@ -149,8 +149,8 @@ namespace Norvelia
             this.label36 = new Label();
             this.txtAdresAciklama = new TextBox();
             this.label37 = new Label();
-            this.textBox1 = new TextBox();
-            this.textBox2 = new TextBox();
+            this.txtAdresAralikBaslangic = new TextBox();
+            this.txtAdresAralikBitis = new TextBox();
             this.btnAdresKaydet = new Button();
             this.lvListeAdresEkle = new ListView();
             this.label38 = new Label();
@@ -171,7 +171,7 @@ namespace Norvelia
             this.lvListeAdresRaporla = new ListView();
             this.txtsql = new TextBox();
             this.label43 = new Label();
-            this.dtSayimTariihi = new DateTimePicker();
+            this.dtSayimTarihi = new DateTimePicker();
             this.label44 = new Label();
             this.cmbSayimFisno = new ComboBox();
             this.chkUretimTarihiSayim = new CheckBox();
@@ -184,7 +184,7 @@ namespace Norvelia
             this.txtPartiNoSayim = new TextBox();
             this.btnSayimSorgula = new Button();
             this.btnSayimKesinlestir = new Button();
-            this.button2 = new Button();
+            this.btnSayimExcel = new Button();
             this.lvAdresSayim = new ListView();
             this.contextMenuStrip1 = new ContextMenuStrip(this.components);
             this.excelEÇıkartToolStripMenuItem = new ToolStripMenuItem();
@@ -192,9 +192,9 @@ namespace Norvelia
             this.satırSilToolStripMenuItem = new ToolStripMenuItem();
             this.listeyiSilToolStripMenuItem = new ToolStripMenuItem();
             this.contextMenuStrip3 = new ContextMenuStrip(this.components);
-            this.adresSiLToolStripMenuItem = new ToolStripMenuItem();
+            this.adresSilToolStripMenuItem = new ToolStripMenuItem();
             this.timerAktarma = new Timer(this.components);
-            this.timerAtarma2 = new Timer(this.components);
+            this.timerAktarma2 = new Timer(this.components);
             this.timerEtiket = new Timer(this.components);
             this.ntfmbt = new NotifyIcon(this.components);
             this.tabControl1.SuspendLayout();
@@ -237,7 +237,7 @@ namespace Norvelia
             this.label15, this.cmbYazicilar, this.chkAktarimlar, this.chkYaziciAktif, this.chkAktarilmayanSatirlar,
             this.btnKucul, this.btnSayim, this.btnStokKartlari, this.btnSevkiyatIzleme, this.btnUretimIzleme,
             this.btnAdresTanimlama, this.btnDinamikDepoIzleme, this.btnPaletRaporu, this.btnGorev,
-            this.btnSablonTasarimlari, this.button4, this.button5, this.button1, this.button3, this.lvListe,
+            this.btnSablonTasarimlari, this.btnTerminalTanimlari, this.btnKamyonTonaj, this.button1, this.button3, this.lvListe,
             this.chkHata, this.btnLogTemizle, this.lblDurumMesaji});
             this.tabPage1.Location = new Point(4, 22);
             this.tabPage1.Name = "tabPage1";
@@ -428,14 +428,14 @@ namespace Norvelia
             this.btnSablonTasarimlari.Size = new Size(140, 25);
             this.btnSablonTasarimlari.Text = "Şablon Tasarımları";
             this.btnSablonTasarimlari.Click += new System.EventHandler(this.btnSablonTasarimlari_Click);
-            this.button4.Location = new Point(285, 308);
-            this.button4.Size = new Size(140, 25);
-            this.button4.Text = "Terminal Tanımları";
-            this.button4.Click += new System.EventHandler(this.button4_Click);
-            this.button5.Location = new Point(285, 338);
-            this.button5.Size = new Size(140, 25);
-            this.button5.Text = "Kamyon Tonaj";
-            this.button5.Click += new System.EventHandler(this.button2_Click_1);
+            this.btnTerminalTanimlari.Location = new Point(285, 308);
+            this.btnTerminalTanimlari.Size = new Size(140, 25);
+            this.btnTerminalTanimlari.Text = "Terminal Tanımları";
+            this.btnTerminalTanimlari.Click += new System.EventHandler(this.btnTerminalTanimlari_Click);
+            this.btnKamyonTonaj.Location = new Point(285, 338);
+            this.btnKamyonTonaj.Size = new Size(140, 25);
+            this.btnKamyonTonaj.Text = "Kamyon Tonaj";
+            this.btnKamyonTonaj.Click += new System.EventHandler(this.btnKamyonTonaj_Click);
             this.button1.Location = new Point(285, 368);
             this.button1.Size = new Size(140, 25);
             this.button1.Text = "button1";
@@ -743,8 +743,8 @@ namespace Norvelia
             // tabPage4
             // 
             this.tabPage4.Controls.AddRange(new Control[] {
-            this.label35, this.txtAdresKoduEkle, this.label36, this.txtAdresAciklama, this.label37, this.textBox1,
-            this.textBox2, this.btnAdresKaydet, this.lvListeAdresEkle});
+            this.label35, this.txtAdresKoduEkle, this.label36, this.txtAdresAciklama, this.label37, this.txtAdresAralikBaslangic,
+            this.txtAdresAralikBitis, this.btnAdresKaydet, this.lvListeAdresEkle});
             this.tabPage4.Location = new Point(4, 22);
             this.tabPage4.Name = "tabPage4";
             this.tabPage4.Padding = new Padding(3);
@@ -765,11 +765,11 @@ namespace Norvelia
             this.label37.Location = new Point(10, 65);
             this.label37.Size = new Size(80, 15);
             this.label37.Text = "Aralık";
-            this.textBox1.Location = new Point(95, 62);
-            this.textBox1.Size = new Size(70, 20);
-            this.textBox2.Location = new Point(175, 62);
-            this.textBox2.Size = new Size(70, 20);
-            this.textBox2.KeyDown += new KeyEventHandler(this.textBox2_KeyDown);
+            this.txtAdresAralikBaslangic.Location = new Point(95, 62);
+            this.txtAdresAralikBaslangic.Size = new Size(70, 20);
+            this.txtAdresAralikBitis.Location = new Point(175, 62);
+            this.txtAdresAralikBitis.Size = new Size(70, 20);
+            this.txtAdresAralikBitis.KeyDown += new KeyEventHandler(this.txtAdresAralikBitis_KeyDown);
             this.btnAdresKaydet.Location = new Point(255, 60);
             this.btnAdresKaydet.Size = new Size(90, 25);
             this.btnAdresKaydet.Text = "Kaydet";
@@ -877,9 +877,9 @@ namespace Norvelia
             // tabPage6
             // 
             this.tabPage6.Controls.AddRange(new Control[] {
-            this.label43, this.dtSayimTariihi, this.label44, this.cmbSayimFisno, this.chkUretimTarihiSayim, this.label45,
+            this.label43, this.dtSayimTarihi, this.label44, this.cmbSayimFisno, this.chkUretimTarihiSayim, this.label45,
             this.txtStokKoduSayim, this.btnRehberStokSayim, this.label46, this.txtAdresKoduSayim, this.label47,
-            this.txtPartiNoSayim, this.btnSayimSorgula, this.btnSayimKesinlestir, this.button2, this.lvAdresSayim});
+            this.txtPartiNoSayim, this.btnSayimSorgula, this.btnSayimKesinlestir, this.btnSayimExcel, this.lvAdresSayim});
             this.tabPage6.Location = new Point(4, 22);
             this.tabPage6.Name = "tabPage6";
             this.tabPage6.Padding = new Padding(3);
@@ -889,10 +889,10 @@ namespace Norvelia
             this.label43.Location = new Point(10, 11);
             this.label43.Size = new Size(80, 15);
             this.label43.Text = "Sayım Tarihi";
-            this.dtSayimTariihi.Format = DateTimePickerFormat.Short;
-            this.dtSayimTariihi.Location = new Point(95, 8);
-            this.dtSayimTariihi.Size = new Size(100, 20);
-            this.dtSayimTariihi.ValueChanged += new System.EventHandler(this.dtSayimTariihi_ValueChanged);
+            this.dtSayimTarihi.Format = DateTimePickerFormat.Short;
+            this.dtSayimTarihi.Location = new Point(95, 8);
+            this.dtSayimTarihi.Size = new Size(100, 20);
+            this.dtSayimTarihi.ValueChanged += new System.EventHandler(this.dtSayimTarihi_ValueChanged);
             this.label44.Location = new Point(205, 11);
             this.label44.Size = new Size(50, 15);
             this.label44.Text = "Fiş No";
@@ -930,10 +930,10 @@ namespace Norvelia
             this.btnSayimKesinlestir.Size = new Size(90, 25);
             this.btnSayimKesinlestir.Text = "Kesinleştir";
             this.btnSayimKesinlestir.Click += new System.EventHandler(this.btnSayimKesinlestir_Click);
-            this.button2.Location = new Point(800, 32);
-            this.button2.Size = new Size(90, 25);
-            this.button2.Text = "Excel'e Aktar";
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.btnSayimExcel.Location = new Point(800, 32);
+            this.btnSayimExcel.Size = new Size(90, 25);
+            this.btnSayimExcel.Text = "Excel'e Aktar";
+            this.btnSayimExcel.Click += new System.EventHandler(this.btnSayimExcel_Click);
             // 
             // lvAdresSayim
             // 
@@ -1001,26 +1001,26 @@ namespace Norvelia
             // contextMenuStrip3
             // 
             this.contextMenuStrip3.Items.AddRange(new ToolStripItem[] {
-            this.adresSiLToolStripMenuItem});
+            this.adresSilToolStripMenuItem});
             this.contextMenuStrip3.Name = "contextMenuStrip3";
             this.contextMenuStrip3.Size = new Size(150, 26);
             // 
-            // adresSiLToolStripMenuItem
+            // adresSilToolStripMenuItem
             // 
-            this.adresSiLToolStripMenuItem.Name = "adresSiLToolStripMenuItem";
-            this.adresSiLToolStripMenuItem.Size = new Size(149, 22);
-            this.adresSiLToolStripMenuItem.Text = "Adres Sil";
-            this.adresSiLToolStripMenuItem.Click += new System.EventHandler(this.adresSiLToolStripMenuItem_Click);
+            this.adresSilToolStripMenuItem.Name = "adresSilToolStripMenuItem";
+            this.adresSilToolStripMenuItem.Size = new Size(149, 22);
+            this.adresSilToolStripMenuItem.Text = "Adres Sil";
+            this.adresSilToolStripMenuItem.Click += new System.EventHandler(this.adresSilToolStripMenuItem_Click);
             // 
             // timerAktarma
             // 
             this.timerAktarma.Interval = 10000;
             this.timerAktarma.Tick += new System.EventHandler(this.timerAktarma_Tick);
             // 
-            // timerAtarma2
+            // timerAktarma2
             // 
-            this.timerAtarma2.Interval = 60000;
-            this.timerAtarma2.Tick += new System.EventHandler(this.timerAktarma2_Tick);
+            this.timerAktarma2.Interval = 60000;
+            this.timerAktarma2.Tick += new System.EventHandler(this.timerAktarma2_Tick);
             // 
             // timerEtiket
             // 
@@ -1084,26 +1084,26 @@ namespace Norvelia
         private TextBox txtTerminalID, txtEan13, txtEan8, txtCode39, txtYazici, txtStokAdiUzunluk;
         private TextBox txtMaksimumEtiketMiktari, txtAdresStokKodu, txtAdresKodu, txtPartiNo, txtAdresFisNo;
         private TextBox txtDetayAsilCari, txtDetayAdresCari, txtSifre, txtFisNo, txtAdresKoduEkle, txtAdresAciklama;
-        private TextBox textBox1, textBox2, txtAdresRaporStokKodu, txtAdresRaporKodu, txtAdresRaporPartiNo, txtsql;
+        private TextBox txtAdresAralikBaslangic, txtAdresAralikBitis, txtAdresRaporStokKodu, txtAdresRaporKodu, txtAdresRaporPartiNo, txtsql;
         private TextBox txtStokKoduSayim, txtAdresKoduSayim, txtPartiNoSayim;
         private ComboBox cmbDat, cmbYazicilar, cmbTerminal, cmbAdresGirisCikis, cmbYerlestirmeTipi, cmbSayimFisno;
         private CheckBox chkAktarimlar, chkYaziciAktif, chkAktarilmayanSatirlar, chkHata, chkElleGirisIzni;
         private CheckBox cbUretimTarihi, cbYerlestirmeTarihi, cbSilinenleriGoster, cbAdresRaporUretimTarihi;
         private CheckBox cbAdresRaporYerlestirmeTarihi, chkUretimTarihiSayim;
         private Button btnKucul, btnSayim, btnStokKartlari, btnSevkiyatIzleme, btnUretimIzleme, btnAdresTanimlama;
-        private Button btnDinamikDepoIzleme, btnPaletRaporu, btnGorev, btnSablonTasarimlari, button4, button5;
+        private Button btnDinamikDepoIzleme, btnPaletRaporu, btnGorev, btnSablonTasarimlari, btnTerminalTanimlari, btnKamyonTonaj;
         private Button button1, button3, btnLogTemizle, btnSorgula, btnEtiketKaydet, btnRehberAdresDetay;
         private Button btnAsilCari, btnAdresCari, btnAdresSorgula, btnExcelAdresleme, btnAdresSil, btnFisNoSorgula;
         private Button btnAdresKaydet, btnRaporStokKodu, btnAdresRaporSorgula, btnAdresRaporuExcel;
-        private Button btnRehberStokSayim, btnSayimSorgula, btnSayimKesinlestir, button2;
+        private Button btnRehberStokSayim, btnSayimSorgula, btnSayimKesinlestir, btnSayimExcel;
         private ListView lvListe, lvListeTerminal, lvListeAdresleme, lvListeFisNo, lvListeAdresEkle;
         private ListView lvListeAdresRaporla, lvAdresSayim;
         private DateTimePicker dtpUretimTarihi, dtpYerlesimTarihi, dtpadresRaporUretimTarihi;
-        private DateTimePicker dtpAdresRaporYerlestirmeTarihi, dtSayimTariihi;
+        private DateTimePicker dtpAdresRaporYerlestirmeTarihi, dtSayimTarihi;
         private ContextMenuStrip contextMenuStrip1, contextMenuStrip2, contextMenuStrip3;
         private ToolStripMenuItem excelEÇıkartToolStripMenuItem, satırSilToolStripMenuItem;
-        private ToolStripMenuItem listeyiSilToolStripMenuItem, adresSiLToolStripMenuItem;
-        private Timer timerAktarma, timerAtarma2, timerEtiket;
+        private ToolStripMenuItem listeyiSilToolStripMenuItem, adresSilToolStripMenuItem;
+        private Timer timerAktarma, timerAktarma2, timerEtiket;
         private NotifyIcon ntfmbt;
     }
 }

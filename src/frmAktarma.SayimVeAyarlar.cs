@@ -10,7 +10,7 @@ namespace Norvelia
         public static string terminalNo = "1";
         public static int elGirisIzni = 0;
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnSayimExcel_Click(object sender, EventArgs e)
         {
             mob.ExceleAktar(lvAdresSayim);
         }
@@ -37,7 +37,7 @@ namespace Norvelia
                     // counted for one address, stock, lot and depot are added together.
                     string sorgu = "SELECT SUM(MIKTAR) AS MIKTAR,ADRESKODU,FISNO,PARTINO,DEPOKODU,URETIMTARIHI,STOKKODU,BIRIMKODU,PAY,PAYDA FROM ZZZ_ADRESSAYIM WHERE YERLESTIRMETARIHI=@tarih AND FISNO=@fisno GROUP BY STOKKODU,PARTINO,ADRESKODU,DEPOKODU,FISNO,URETIMTARIHI,BIRIMKODU,PAY,PAYDA ORDER BY STOKKODU ASC";
                     SqlCommand cmd = new SqlCommand(sorgu, Baglanti.conn);
-                    cmd.Parameters.AddWithValue("@tarih", string.Format("{0:yyyy-MM-dd}", dtSayimTariihi.Value));
+                    cmd.Parameters.AddWithValue("@tarih", string.Format("{0:yyyy-MM-dd}", dtSayimTarihi.Value));
                     cmd.Parameters.AddWithValue("@fisno", cmbSayimFisno.Text);
                     SqlDataReader oku = cmd.ExecuteReader();
                     // A second connection is opened because the first one stays busy with the open
@@ -107,7 +107,7 @@ namespace Norvelia
                     string sorgu3 = "UPDATE ZZZ_ADRESSAYIM SET SILINDIMI=1 WHERE FISNO=@fisno AND YERLESTIRMETARIHI=@tarih";
                     SqlCommand cmd3 = new SqlCommand(sorgu3, Baglanti2.conn, islem);
                     cmd3.Parameters.AddWithValue("@fisno", cmbSayimFisno.Text);
-                    cmd3.Parameters.AddWithValue("@tarih", string.Format("{0:yyyy-MM-dd}", dtSayimTariihi.Value));
+                    cmd3.Parameters.AddWithValue("@tarih", string.Format("{0:yyyy-MM-dd}", dtSayimTarihi.Value));
                     cmd3.ExecuteNonQuery();
                     islem.Commit();
                     Baglanti2.Kapat();
@@ -122,7 +122,7 @@ namespace Norvelia
             }
         }
 
-        private void dtSayimTariihi_ValueChanged(object sender, EventArgs e)
+        private void dtSayimTarihi_ValueChanged(object sender, EventArgs e)
         {
             sayimFisnoDoldur();
         }
@@ -134,7 +134,7 @@ namespace Norvelia
             frm= null;
         }
 
-        private void button2_Click_1(object sender, EventArgs e)
+        private void btnKamyonTonaj_Click(object sender, EventArgs e)
         {
             frmKamyonTonaj frm = new frmKamyonTonaj();
             frm.ShowDialog();
@@ -145,7 +145,7 @@ namespace Norvelia
             Norvelia mob = new Norvelia();
         }
 
-        private void button4_Click(object sender, EventArgs e)
+        private void btnTerminalTanimlari_Click(object sender, EventArgs e)
         {
             NorveliaServer.frmTerminalTanimlari frm = new NorveliaServer.frmTerminalTanimlari();
             frm.Show();
@@ -163,12 +163,12 @@ namespace Norvelia
             if (chkAktarimlar.Checked)
             {
                 timerAktarma.Enabled = false;
-                timerAtarma2.Enabled = false;
+                timerAktarma2.Enabled = false;
             }
             else
             {
                 timerAktarma.Enabled = true;
-                timerAtarma2.Enabled = true;
+                timerAktarma2.Enabled = true;
             }
         }
 
@@ -210,12 +210,13 @@ namespace Norvelia
 		    // Messages are pumped on every row so the status label repaints during a long loop
 		    // running on the UI thread.
 		    System.Windows.Forms.Application.DoEvents();
-                    // The pallet argument is 4 for entry lines ('G') and 3 for every other type.
-                    int palet = 3;
-                    if (oku3["GIRISCIKISTIPI"].ToString() == "G") palet = 4;
+                    // The note type (STHAR_FTIRSIP) is 4, a purchase note, for entry lines ('G') and 3,
+                    // a sales note, for every other type.
+                    int FTIRSIP = 3;
+                    if (oku3["GIRISCIKISTIPI"].ToString() == "G") FTIRSIP = 4;
     
                     lblDurumMesaji.Text = "Aktarılan Evrak : " + oku3["FISNO"].ToString() + ". Stok Kodu : " + oku3["STOK_KODU"].ToString();
-                    mob.NetsisIRSALIYEAktarilaniKontrolEtZZZ_SATIRID(oku3["FISNO"].ToString(), oku3["GIRISCIKISTIPI"].ToString(), palet,oku3["ZISTHARID"].ToString());
+                    mob.NetsisIRSALIYEAktarilaniKontrolEtZZZ_SATIRID(oku3["FISNO"].ToString(), oku3["GIRISCIKISTIPI"].ToString(), FTIRSIP,oku3["ZISTHARID"].ToString());
                 }
 	        oku3.Close();
                 Baglanti3.Kapat();

@@ -53,7 +53,7 @@ namespace Norvelia
                 // Both transfer timers follow the saved transfer setting, so they run only when
                 // transfers are enabled.
                 timerAktarma.Enabled = frmGiris.aktarimAcik;
-                timerAtarma2.Enabled = frmGiris.aktarimAcik;
+                timerAktarma2.Enabled = frmGiris.aktarimAcik;
                 chkAktarimlar.Checked = !frmGiris.aktarimAcik;
                 chkYaziciAktif.Checked = frmGiris.yazdirmaAcik;
             }
@@ -69,7 +69,7 @@ namespace Norvelia
                 chkAktarimlar.Checked = frmGiris.aktarimAcik;
 
                 timerAktarma.Enabled = frmGiris.aktarimAcik;
-                timerAtarma2.Enabled = frmGiris.aktarimAcik;
+                timerAktarma2.Enabled = frmGiris.aktarimAcik;
                 // This overrides the assignment a few lines above, so in client mode the checkbox
                 // also ends up inverted.
                 chkAktarimlar.Checked = !frmGiris.aktarimAcik;
@@ -335,7 +335,7 @@ END", 0);
                 komut = new System.Data.SqlClient.SqlCommand(sorgu, Baglanti.conn);
                 // The date is sent as a yyyy-MM-dd string, so SQL Server does the conversion. The
                 // match is exact equality on that value.
-                komut.Parameters.AddWithValue("@TARIH", string.Format("{0:yyyy-MM-dd}", dtSayimTariihi.Value));
+                komut.Parameters.AddWithValue("@TARIH", string.Format("{0:yyyy-MM-dd}", dtSayimTarihi.Value));
 
                 System.Data.SqlClient.SqlDataReader dr = komut.ExecuteReader();
                 // The list is cleared only after the query has run. If the query fails, the

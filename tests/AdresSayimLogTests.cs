@@ -80,7 +80,7 @@ namespace Norvelia.Tests
 
             // Seçili satır silinir, liste yenilenir.
             lv.Items.Cast<ListViewItem>().First(i => i.Text == "A02").Selected = true;
-            Menu(f, "adresSiLToolStripMenuItem_Click");
+            Menu(f, "adresSilToolStripMenuItem_Click");
             Assert.Equal(new[] { "A01" }, lv.Items.Cast<ListViewItem>().Select(i => i.Text));
             Assert.Equal(0, Say("SELECT COUNT(*) FROM ZZZ_ADRESKODLARI WHERE ADRESKODU='A02'"));
             Ortam.Birak(f);
@@ -91,15 +91,15 @@ namespace Norvelia.Tests
         {
             frmAktarma f = Ac();
             Ortam.Calistir("INSERT INTO ZZZ_ADRESKODLARI(ADRESKODU,ADRESACIKLAMA) VALUES ('R-2','Eski')");
-            Yaz(f, "txtAdresKoduEkle", "R-"); Yaz(f, "textBox1", ""); Yaz(f, "textBox2", "4");
+            Yaz(f, "txtAdresKoduEkle", "R-"); Yaz(f, "txtAdresAralikBaslangic", ""); Yaz(f, "txtAdresAralikBitis", "4");
             // Boş başlangıç kutusu uyarı verir, bir şey eklemez.
-            Ortam.Cagir(f, "textBox2_KeyDown", null, new KeyEventArgs(Keys.Enter));
+            Ortam.Cagir(f, "txtAdresAralikBitis_KeyDown", null, new KeyEventArgs(Keys.Enter));
             Assert.Contains(Ortam.Mesajlar, m => m.Contains("Adres Aralığı Giriniz"));
-            Yaz(f, "textBox1", "1");
+            Yaz(f, "txtAdresAralikBaslangic", "1");
             // Enter dışındaki tuş bir şey yapmaz.
-            Ortam.Cagir(f, "textBox2_KeyDown", null, new KeyEventArgs(Keys.Tab));
+            Ortam.Cagir(f, "txtAdresAralikBitis_KeyDown", null, new KeyEventArgs(Keys.Tab));
             Assert.Equal(1, Say("SELECT COUNT(*) FROM ZZZ_ADRESKODLARI"));
-            Ortam.Cagir(f, "textBox2_KeyDown", null, new KeyEventArgs(Keys.Enter));
+            Ortam.Cagir(f, "txtAdresAralikBitis_KeyDown", null, new KeyEventArgs(Keys.Enter));
             Ortam.Bekle(50);
             Assert.Equal(new[] { "R-1", "R-2", "R-3", "R-4" }, Al<ListView>(f, "lvListeAdresEkle").Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(s => s));
             // Aralık açıklamasız kaydeder: var olan R-2'nin açıklaması boşalır.
@@ -241,7 +241,7 @@ namespace Norvelia.Tests
             Ortam.Calistir(ekle, "A01", "S1", "P1", 99, 1, "2024-03-15", "SY2");
             Ortam.Calistir(ekle, "A01", "S1", "P1", 99, 1, "2024-03-16", "SY3");
 
-            Al<DateTimePicker>(f, "dtSayimTariihi").Value = new DateTime(2024, 3, 15);
+            Al<DateTimePicker>(f, "dtSayimTarihi").Value = new DateTime(2024, 3, 15);
             ComboBox cmb = Al<ComboBox>(f, "cmbSayimFisno");
             Assert.Equal(new[] { "SY1", "SY2" }, cmb.Items.Cast<string>().OrderBy(x => x));
 

@@ -110,7 +110,7 @@ namespace Norvelia.Tests
                 new object[] { "", "", 3, bugun }, new object[] { "34ABC", "R1", 100, bugun.AddDays(-1) } })
                 Ortam.Calistir("INSERT INTO ZZZ_TABLOIRSALIYE (KAMYONPLAKA,KAMYONRAPORKODU,MIKTAR,TARIH,AKTARILDI) VALUES (@p0,@p1,@p2,@p3,0)", s);
             // Plakasız satır ve aralık dışındaki dünkü satır toplanmaz.
-            Ac<frmKamyonTonaj>(f, "button5", k =>
+            Ac<frmKamyonTonaj>(f, "btnKamyonTonaj", k =>
             {
                 Assert.Equal(new[] { "06XYZ", "34ABC" }, Kolon(k, "dgvListe", "KAMYONPLAKA"));
                 Assert.Equal(new[] { 7.0, 15.0 }, Kolon(k, "dgvListe", "TOPLAMMIKTAR").Select(double.Parse));
@@ -249,7 +249,7 @@ namespace Norvelia.Tests
             frmAktarma f = Ortam.AktarmaAc();
             string d = SablonDosyasi();
             Ortam.Calistir("INSERT INTO MBTEVRAKSABLONLAR (DOSYAADI,DOSYAYOLU,SORGUCUMLESI) VALUES ('Urun.repx',@p0,'')", Path.Combine(d, "urun.repx"));
-            Ac<frmTerminalTanimlari>(f, "button4", k =>
+            Ac<frmTerminalTanimlari>(f, "btnTerminalTanimlari", k =>
             {
                 // Eksik alanlı kayıt uyarır, kaydetmez.
                 Kutu<TextBox>(k, "txtTerminalNo", "5"); Kutu<TextBox>(k, "txtDepoNo", "1");
