@@ -110,11 +110,10 @@ namespace Norvelia
                 oku.Close();
                 baglan.Kapat();
             }
-            catch (System.Data.SqlClient.SqlException excep)
+            catch (System.Data.SqlClient.SqlException)
             {
                 // Only SQL errors are caught here; any other exception propagates with the
                 // connection left open.
-                string str = excep.Message.ToString();
                 baglan.Kapat();
 
             }

@@ -17,7 +17,6 @@ namespace Norvelia
         {
 
             DbConnection Conn = new DbConnection();
-            string dosyaAdi = DateTime.Now.Day.ToString() + "." + DateTime.Now.Month.ToString() + "." + DateTime.Now.Year.ToString() + "." + DateTime.Now.Hour.ToString() + "." + DateTime.Now.Minute.ToString() + "." + DateTime.Now.Second.ToString();
             // Only SqlException is caught here. Parse, file and printer errors propagate to the
             // caller.
             try
@@ -37,8 +36,8 @@ namespace Norvelia
                     USERCODE = Oku["USERCODE"].ToString().Trim();
                     // The terminal code must be an integer, or int.Parse throws. For example,
                     // USERCODE "2" gives port LPT3.
-                    int uuserCode = int.Parse(USERCODE) + 1;
-                    string portNoString = "LPT" + uuserCode.ToString();
+                    int lptNo = int.Parse(USERCODE) + 1;
+                    string portNoString = "LPT" + lptNo.ToString();
                     string printBatFile = NORVELIA + "\\barkod" + USERCODE + ".bat";
                     // An empty printer name means the terminal has no printer configured, and all
                     // its rows are skipped.
@@ -80,27 +79,23 @@ namespace Norvelia
                         List<object> idler = new List<object>();
                         while (Oku2.Read())
                         {
-                            string eAN13 = terminalEtiketSablonNe(USERCODE, NORVELIA + USERCODE + ".ini", "SABLONDOSYASIEAN13");
-                            string eAN8 = terminalEtiketSablonNe(USERCODE, NORVELIA + USERCODE + ".ini", "SABLONDOSYASIEAN8");
-                            string uPC = terminalEtiketSablonNe(USERCODE, NORVELIA + USERCODE + ".ini", "SABLONDOSYASIUPCA");
-                            string cODE39 = terminalEtiketSablonNe(USERCODE, NORVELIA + USERCODE + ".ini", "SABLONDOSYASICODE39");
                             string sablonDosyaAdi = "";
                             // The name width from the ini file must parse as an integer, or the
                             // whole print run stops with a FormatException.
-                            int stuAdi = int.Parse(stokAdiUzunluguKac(USERCODE, NORVELIA + USERCODE + ".ini"));
+                            int stokAdiUzunlugu = int.Parse(stokAdiUzunluguKac(USERCODE, NORVELIA + USERCODE + ".ini"));
                             // The template file is named after the label type, e.g. TIPI "RAF"
                             // reads RAF.PRN from the NORVELIA folder.
                             sablonDosyaAdi = Oku2["TIPI"].ToString().Trim() + ".PRN";
                             string dosyaYolu = NORVELIA + "\\" + sablonDosyaAdi;
                             TextReader readFile = new StreamReader(dosyaYolu);
                             string line = "";
-                            long mIKTAR = 0;
-                            mIKTAR = long.Parse(Oku2["MIKTAR"].ToString());
+                            long kopyaSayisi = 0;
+                            kopyaSayisi = long.Parse(Oku2["MIKTAR"].ToString());
                             // The copy count is the smaller of MIKTAR and etiketSayisi. MIKTAR 10
                             // with etiketSayisi "4" prints 4 copies. MIKTAR 0 or less prints
                             // nothing for this row.
-                            if (mIKTAR > long.Parse(etiketSayisi)) { mIKTAR = long.Parse(etiketSayisi); }
-                            for (int miktarSayac = 0; miktarSayac < mIKTAR; miktarSayac++)
+                            if (kopyaSayisi > long.Parse(etiketSayisi)) { kopyaSayisi = long.Parse(etiketSayisi); }
+                            for (int miktarSayac = 0; miktarSayac < kopyaSayisi; miktarSayac++)
                             {
                                 // Each copy after the first reopens the template, because the
                                 // previous copy read it to the end.
@@ -118,13 +113,13 @@ namespace Norvelia
                                     // The trailing spaces give soldanOku enough characters when
                                     // the stock name is shorter than the configured width.
                                     string stokAdi = stokAdiNe(stokKodu) + "                                                       ";
-                                    stokAdi = soldanOku(stokAdi, stuAdi);
+                                    stokAdi = soldanOku(stokAdi, stokAdiUzunlugu);
                                     string stokFiyati = stokFiyatiNe(stokKodu, Oku2["DEPONO"].ToString());
                                     string birimFiyati = "0";
                                     string stokBirimi = stokBirimNe(stokKodu);
                                     // The print date is zero padded (dd.MM.yyyy), unlike the
                                     // folder and file names above.
-                                    string tarih = DateTime.Today.Day.ToString().PadLeft(2, Convert.ToChar("0")) + "." + DateTime.Today.Month.ToString().PadLeft(2, Convert.ToChar("0")) + "." + DateTime.Today.Year.ToString();
+                                    string tarih = DateTime.Today.Day.ToString().PadLeft(2, '0') + "." + DateTime.Today.Month.ToString().PadLeft(2, '0') + "." + DateTime.Today.Year.ToString();
                                     // Each formatted price gets one trailing space before it goes
                                     // into the template.
                                     stokFiyati = sayiCevir(stokFiyati, 2) + " ";
@@ -246,10 +241,9 @@ namespace Norvelia
                         printFile.Close();
                         printFile = null;
 
-                        string x = backupDir;
                         // The whole group is sent as a single string, so it reaches the printer as
                         // one job.
-                        StreamReader sr = new StreamReader(x, System.Text.Encoding.Default);
+                        StreamReader sr = new StreamReader(backupDir, System.Text.Encoding.Default);
                         string yazilacak = sr.ReadToEnd();
                         sr.Close();
 
@@ -281,7 +275,7 @@ namespace Norvelia
             {
                 // Conn is closed on SQL errors before the message is shown.
                 Conn.Kapat();
-                MessageBox.Show("BILGI : " + oError.Message.ToString(), "NORVELIA", MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                MessageBox.Show("BILGI : " + oError.Message, "NORVELIA", MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
             }
         }
 
@@ -298,7 +292,6 @@ namespace Norvelia
         {
 
             DbConnection Conn = new DbConnection();
-            string dosyaAdi = DateTime.Now.Day.ToString() + "." + DateTime.Now.Month.ToString() + "." + DateTime.Now.Year.ToString() + "." + DateTime.Now.Hour.ToString() + "." + DateTime.Now.Minute.ToString() + "." + DateTime.Now.Second.ToString();
             try
             {
                 string yeniDosyaAdi = DateTime.Now.Day.ToString() + "." + DateTime.Now.Month.ToString() + "." + DateTime.Now.Year.ToString();
@@ -314,8 +307,8 @@ namespace Norvelia
                 while (Oku.Read())
                 {
                     USERCODE = Oku["USERCODE"].ToString().Trim();
-                    int uuserCode = int.Parse(USERCODE) + 1;
-                    string portNoString = "LPT" + uuserCode.ToString();
+                    int lptNo = int.Parse(USERCODE) + 1;
+                    string portNoString = "LPT" + lptNo.ToString();
                     string printBatFile = NORVELIA + "\\barkod" + USERCODE + ".bat";
                     // An empty printer name skips the terminal entirely.
                     string yazicisi = terminalYazicisiNe(USERCODE, NORVELIA + USERCODE + ".ini");
@@ -357,22 +350,18 @@ namespace Norvelia
                         List<object> idler = new List<object>();
                         while (Oku2.Read())
                         {
-                            string eAN13 = terminalEtiketSablonNe(USERCODE, NORVELIA + USERCODE + ".ini", "SABLONDOSYASIEAN13");
-                            string eAN8 = terminalEtiketSablonNe(USERCODE, NORVELIA + USERCODE + ".ini", "SABLONDOSYASIEAN8");
-                            string uPC = terminalEtiketSablonNe(USERCODE, NORVELIA + USERCODE + ".ini", "SABLONDOSYASIUPCA");
-                            string cODE39 = terminalEtiketSablonNe(USERCODE, NORVELIA + USERCODE + ".ini", "SABLONDOSYASICODE39");
                             string sablonDosyaAdi = "";
-                            int stuAdi = int.Parse(stokAdiUzunluguKac(USERCODE, NORVELIA + USERCODE + ".ini"));
+                            int stokAdiUzunlugu = int.Parse(stokAdiUzunluguKac(USERCODE, NORVELIA + USERCODE + ".ini"));
                             sablonDosyaAdi = Oku2["TIPI"].ToString().Trim() + ".PRN";
                             string dosyaYolu = NORVELIA + "\\" + sablonDosyaAdi;
                             TextReader readFile = new StreamReader(dosyaYolu);
                             string line = "";
-                            long mIKTAR = 0;
-                            mIKTAR = long.Parse(Oku2["MIKTAR"].ToString());
+                            long kopyaSayisi = 0;
+                            kopyaSayisi = long.Parse(Oku2["MIKTAR"].ToString());
                             // The copy count is the smaller of MIKTAR and etiketSayisi. MIKTAR 3
                             // with "5" prints 3 copies.
-                            if (mIKTAR > long.Parse(etiketSayisi)) { mIKTAR = long.Parse(etiketSayisi); }
-                            for (int miktarSayac = 0; miktarSayac < mIKTAR; miktarSayac++)
+                            if (kopyaSayisi > long.Parse(etiketSayisi)) { kopyaSayisi = long.Parse(etiketSayisi); }
+                            for (int miktarSayac = 0; miktarSayac < kopyaSayisi; miktarSayac++)
                             {
                                 // Later copies reopen the template, because the previous copy read
                                 // it to the end.
@@ -389,11 +378,11 @@ namespace Norvelia
                                     // The name is brought to the width read from the terminal's
                                     // ini file, and the spaces cover names shorter than that
                                     // width.
-                                    stokAdi = soldanOku(stokAdi, stuAdi);
+                                    stokAdi = soldanOku(stokAdi, stokAdiUzunlugu);
                                     string stokFiyati = stokFiyatiNe(stokKodu, Oku2["DEPONO"].ToString());
                                     string birimFiyati = "0";
                                     string stokBirimi = stokBirimNe(stokKodu);
-                                    string tarih = DateTime.Today.Day.ToString().PadLeft(2, Convert.ToChar("0")) + "." + DateTime.Today.Month.ToString().PadLeft(2, Convert.ToChar("0")) + "." + DateTime.Today.Year.ToString();
+                                    string tarih = DateTime.Today.Day.ToString().PadLeft(2, '0') + "." + DateTime.Today.Month.ToString().PadLeft(2, '0') + "." + DateTime.Today.Year.ToString();
                                     stokFiyati = sayiCevir(stokFiyati, 2) + " ";
                                     string kull1 = kull1s(stokKodu);
                                     string kull2 = kull2s(stokKodu);
@@ -565,7 +554,7 @@ namespace Norvelia
             {
                 // Conn is closed on SQL errors before the message appears.
                 Conn.Kapat();
-                MessageBox.Show("BILGI : " + oError.Message.ToString(), "NORVELIA", MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                MessageBox.Show("BILGI : " + oError.Message, "NORVELIA", MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
             }
         }
 

@@ -17,10 +17,8 @@ namespace Norvelia
                 System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(strSql, db.conn);
                 cmd.Parameters.AddWithValue("@FISNO", FISNO ?? "");
                 System.Data.SqlClient.SqlDataReader myreader = cmd.ExecuteReader();
-                int i = 0;
                 while (myreader.Read())
                 {
-                    i++;
                     int DOVTIP = int.Parse(myreader["DOVTIP"].ToString());
 
                     //Fiş numarasına ait kalem adedi bilgisi alınır.
@@ -57,10 +55,10 @@ namespace Norvelia
                         //Açıklama alanı doluysa.
                         if (myreader["ACIKLAMA"].ToString() != "")
                         {
-                            string acik2 = siparisProjeKodu(myreader["CARI_KODU"].ToString(), myreader["ACIKLAMA"].ToString());
-                            if (acik2 != "") 
+                            string projeKodu = siparisProjeKodu(myreader["CARI_KODU"].ToString(), myreader["ACIKLAMA"].ToString());
+                            if (projeKodu != "") 
                             {
-                                PROJE_KODU = acik2;
+                                PROJE_KODU = projeKodu;
                             }
                         }
                     }
@@ -116,17 +114,17 @@ namespace Norvelia
                     //8 nolu kaydı varsa sadece miktar artıyor
                     if (!NetsisDATSatirKaydiVarmi(myreader["FISNO"].ToString(), "8", "B", myreader["STOK_KODU"].ToString()))
                     {
-                        string strSQLVERGI;
+                        string strSqlEkle;
                         if (lokalDepoUygulamasiVarmi == "0")
                         {
-                            strSQLVERGI = strSqlIRSALIYE8;
+                            strSqlEkle = strSqlIRSALIYE8;
                         }
                         else
                         {
-                            strSQLVERGI = strSqlIRSALIYE8cari;
+                            strSqlEkle = strSqlIRSALIYE8cari;
                         }
 
-                        SQLCalistirNorvelia(strSQLVERGI, 0, degerler);
+                        SQLCalistirNorvelia(strSqlEkle, 0, degerler);
                     }
                     else
                     {
@@ -188,17 +186,17 @@ namespace Norvelia
                     string UPDATEIRSALIYE9;
                     if (!NetsisDATSatirKaydiVarmi(myreader["FISNO"].ToString(), "9", "B", myreader["STOK_KODU"].ToString()))
                     {
-                        string strSQLVERGI;
+                        string strSqlEkle;
                         if (lokalDepoUygulamasiVarmi == "0")
                         {
-                            strSQLVERGI = strSqlIRSALIYE9;
+                            strSqlEkle = strSqlIRSALIYE9;
                         }
                         else
                         {
-                            strSQLVERGI = strSqlIRSALIYE9cari;
+                            strSqlEkle = strSqlIRSALIYE9cari;
                         }
 
-                        SQLCalistirNorvelia(strSQLVERGI, 0, degerler);
+                        SQLCalistirNorvelia(strSqlEkle, 0, degerler);
                     }
                     else
                     {
@@ -447,7 +445,6 @@ namespace Norvelia
         }
         public int NetsisIRSALIYESatirKaydiNumarasi(string FISNO, string FTIRSIP, string STHAR_HTUR, string STOK_KODU)
         {
-            int sayi = 0;
             //Bu rutin irsaliye satır tablosundaki ilgili kaydın numarasını döndürüyor
             DbConnectionUzak db = new DbConnectionUzak();
             try
@@ -471,7 +468,6 @@ namespace Norvelia
 
                 myreader.Close();
                 db.Kapat();
-                sayi = sayiNetsis;
                 return sayiNetsis;
             }
             catch

@@ -20,7 +20,7 @@ namespace Norvelia
 {
     public partial class frmAktarma : System.Windows.Forms.Form
     {
-        #region Number Extension
+        #region Log ve Sayısal Özet
         /// <summary>
         /// Fills the log list newest first. With chkHata ticked, only rows whose HATA is not
         /// 'BASARILI' are listed. On any error the list is left as it was and the connection is
@@ -418,10 +418,9 @@ namespace Norvelia
         private void EtiketYazDevexSevkiyat()
         {
             SqlConnection conn = new SqlConnection(frmGiris.connString);
-            SqlConnection conn33 = null;
+            SqlConnection connSablon = null;
             try
             {
-                string PrintTitle = "0";
                 conn.Open();
                 string SQL = "Select * FROM MBTSEVKIYATETIKETLERI WHERE AKTIF=1 ORDER BY TERMINALNO ASC";
 
@@ -431,95 +430,73 @@ namespace Norvelia
                 if (okur.Read())
                 {
                     string fisSeriNo = "";
-                    string fisSiraNo = "";
-                    string irsaliyeSeri = "";
-                    string faturaSeri = "";
-                    string yazdirmaTipiSunucumuLokalmi = "";
-                    string bilgisayarAdi = "";
-                    string siparisSeri = "";
-                    string siparisSira = "";
-
-                    irsaliyeSeri = okur["IRSALIYESERI"].ToString();
-
                     fisSeriNo = okur["EVRAKSERI"].ToString();
-                    #region Sistemden Ayarlanan Etiketler Devex ile Yazdirma
+                    #region Sevkiyat Etiketini Devex ile Yazdirma
                     string sablonAdi = okur["SABLONADI"].ToString();
                     string repxDosyasi = "";
                     repxDosyasi = NorveliaServer.clsGuncelle.kayitliSablonDosyaYolu(sablonAdi + ".repx");
                     string queryVarmi = NorveliaServer.clsGuncelle.kayitliSablonSorguCumlesiVarmi(sablonAdi + ".repx");
                     if (queryVarmi != "")
                     {
-                        conn33 = new SqlConnection(frmGiris.connString);
-                        conn33.Open();
-                        string SQL33 = "SET DATEFORMAT ymd SELECT * FROM MBTEVRAKSABLONLAR WHERE DOSYAADI=@dosyaAdi";
-                        SqlCommand execSQL33 = new SqlCommand(SQL33, conn33);
-                        execSQL33.Parameters.AddWithValue("@dosyaAdi", sablonAdi + ".repx");
-                        SqlDataReader okur33 = execSQL33.ExecuteReader();
-                        if (okur33.Read())
+                        connSablon = new SqlConnection(frmGiris.connString);
+                        connSablon.Open();
+                        string SQLSablon = "SET DATEFORMAT ymd SELECT * FROM MBTEVRAKSABLONLAR WHERE DOSYAADI=@dosyaAdi";
+                        SqlCommand execSQLSablon = new SqlCommand(SQLSablon, connSablon);
+                        execSQLSablon.Parameters.AddWithValue("@dosyaAdi", sablonAdi + ".repx");
+                        SqlDataReader okurSablon = execSQLSablon.ExecuteReader();
+                        if (okurSablon.Read())
                         {
-                            if (File.Exists(okur33["DOSYAYOLU"].ToString()))
+                            if (File.Exists(okurSablon["DOSYAYOLU"].ToString()))
                             {
-                                int kutuMikarti = 1;
+                                int kutuMiktari = 1;
                                 int suankiKutu = 1;
                                 // When TOPLAMKOLI is set, one label is printed per box, with
                                 // #KOLINO# running from 1 to the total and #KOLITOTAL# set to the
                                 // total. For example, TOPLAMKOLI 3 prints labels 1/3, 2/3 and 3/3.
                                 if (okur["TOPLAMKOLI"].ToString() != "")//Kutu Basimi icin
                                 {
-                                    kutuMikarti = int.Parse(okur["TOPLAMKOLI"].ToString());
-                                    for (int i = 0; i < kutuMikarti; i++)
+                                    kutuMiktari = int.Parse(okur["TOPLAMKOLI"].ToString());
+                                    for (int i = 0; i < kutuMiktari; i++)
                                     {
                                         suankiKutu = i + 1;
-                                        Default void1 = new Default();
-                                        void1.DisplayName = okur33["DOSYAADI"].ToString();
-                                        void1.Name = okur33["DOSYAADI"].ToString();
+                                        Default rapor = new Default();
+                                        rapor.DisplayName = okurSablon["DOSYAADI"].ToString();
+                                        rapor.Name = okurSablon["DOSYAADI"].ToString();
 
-                                        void1.LoadLayout(okur33["DOSYAYOLU"].ToString());
+                                        rapor.LoadLayout(okurSablon["DOSYAYOLU"].ToString());
                                         // The box numbers are put straight into the SQL text,
                                         // while the document number is passed as the @ficheNo
                                         // parameter.
-                                        string query = yerTutucuParametre(yerTutucuParametre(okur33["SORGUCUMLESI"].ToString(), "#FICHENO#", "@ficheNo"), "#FICHENUMBER#", "@ficheNo").
-                                                 Replace("#KOLINO#", suankiKutu.ToString()).Replace("#KOLITOTAL#", kutuMikarti.ToString()); ;
-                                        void1.DataSource = DataSetDondur(query, new SqlParameter("@ficheNo", fisSeriNo));
-                                        string etiketMiktari = "1";
-                                        if (etiketMiktari == "")
-                                            etiketMiktari = "1";
-                                        if (etiketMiktari == "0")
-                                            etiketMiktari = "1";
-                                        int yazdirilacakEtiketSayisi = System.Int32.Parse(etiketMiktari);
-                                        void1.ShowPrintStatusDialog = false;
+                                        string query = yerTutucuParametre(yerTutucuParametre(okurSablon["SORGUCUMLESI"].ToString(), "#FICHENO#", "@ficheNo"), "#FICHENUMBER#", "@ficheNo").
+                                                 Replace("#KOLINO#", suankiKutu.ToString()).Replace("#KOLITOTAL#", kutuMiktari.ToString());
+                                        rapor.DataSource = DataSetDondur(query, new SqlParameter("@ficheNo", fisSeriNo));
+                                        rapor.ShowPrintStatusDialog = false;
                                         // A '*' in the stored printer name stands for a backslash,
                                         // so "**srv*lbl" becomes the network printer path
                                         // "\\srv\lbl".
-                                        void1.Print(okur["YAZICIADI"].ToString().Replace("*", "\\"));
+                                        rapor.Print(okur["YAZICIADI"].ToString().Replace("*", "\\"));
                                     }
                                     Islemler.sqlCalistir("UPDATE MBTSEVKIYATETIKETLERI SET AKTIF=0 WHERE ID=" + okur["ID"].ToString(), false, "", "");
 
                                 }
                                 else
                                 {
-                                    Default void1 = new Default();
-                                    void1.DisplayName = okur33["DOSYAADI"].ToString();
-                                    void1.Name = okur33["DOSYAADI"].ToString();
+                                    Default rapor = new Default();
+                                    rapor.DisplayName = okurSablon["DOSYAADI"].ToString();
+                                    rapor.Name = okurSablon["DOSYAADI"].ToString();
 
-                                    void1.LoadLayout(okur33["DOSYAYOLU"].ToString());
-                                    string query = yerTutucuParametre(yerTutucuParametre(okur33["SORGUCUMLESI"].ToString(), "#FICHENO#", "@ficheNo"), "#FICHENUMBER#", "@ficheNo");
-                                    void1.DataSource = DataSetDondur(query, new SqlParameter("@ficheNo", fisSeriNo));
-                                    string etiketMiktari = "1";
-                                    if (etiketMiktari == "")
-                                        etiketMiktari = "1";
-                                    if (etiketMiktari == "0")
-                                        etiketMiktari = "1";
-                                    int yazdirilacakEtiketSayisi = System.Int32.Parse(etiketMiktari);
-                                    void1.ShowPrintStatusDialog = false;
-                                    void1.Print(okur["YAZICIADI"].ToString().Replace("*", "\\"));
+                                    rapor.LoadLayout(okurSablon["DOSYAYOLU"].ToString());
+                                    string query = yerTutucuParametre(yerTutucuParametre(okurSablon["SORGUCUMLESI"].ToString(), "#FICHENO#", "@ficheNo"), "#FICHENUMBER#", "@ficheNo");
+                                    rapor.DataSource = DataSetDondur(query, new SqlParameter("@ficheNo", fisSeriNo));
+                                    rapor.ShowPrintStatusDialog = false;
+                                    rapor.Print(okur["YAZICIADI"].ToString().Replace("*", "\\"));
                                     Islemler.sqlCalistir("UPDATE MBTSEVKIYATETIKETLERI SET AKTIF=0 WHERE ID=" + okur["ID"].ToString(), false, "", "");
                                 }
 
                             }
                         }
-                        okur33.Close();
-                        conn33.Close();
+                        okurSablon.Close();
+                        connSablon.Close();
                     }
                     // The row is set inactive here even when no template query or layout file was
                     // found, so a row with a broken template does not come back on the next tick.
@@ -532,7 +509,7 @@ namespace Norvelia
             catch (System.Exception err)
             {
                 mob.Netsislogkaydet(err.Message, "SEVKIYAT ETIKETI", DateTime.Now.ToString(), "0");
-                if (conn33 != null) conn33.Close();
+                if (connSablon != null) connSablon.Close();
                 conn.Close();
             }
 
@@ -600,10 +577,9 @@ namespace Norvelia
         private void EtiketYazDevexSistemeTanimliOlanlar()
         {
             SqlConnection conn = new SqlConnection(frmGiris.connString);
-            SqlConnection conn33 = null;
+            SqlConnection connSablon = null;
             try
             {
-                string PrintTitle = "0";
                 conn.Open();
                 string SQL = "";
                 if (frmGiris.yazdirmaTipiSunucumuLokalmi == "SERVER")
@@ -655,7 +631,7 @@ namespace Norvelia
                     if (kolon == "" || kolon == "0") kolon = "1";
                     ec.BirimFiyat = Stoklar.stokBirimFiyatiNe(okur["STOKKODU"].ToString(), okur["DEPONO"].ToString(), kolon);
 
-                    ec.FiyatDegisiklikTarihi = String.Format("{0:dd-MM-yyyy}", Stoklar.stokFiyatiDegisiklikTarihi(okur["STOKKODU"].ToString(), okur["DEPONO"].ToString()), DateTime.Now);
+                    ec.FiyatDegisiklikTarihi = String.Format("{0:dd-MM-yyyy}", Stoklar.stokFiyatiDegisiklikTarihi(okur["STOKKODU"].ToString(), okur["DEPONO"].ToString()));
                     ec.Boyut = "";
                     ec.DovizKodu = "TL";
                     ec.EECKodu = "";
@@ -710,26 +686,16 @@ namespace Norvelia
                     // up the labels queued behind it.
                     if (repxDosyasi != "" && query == "")
                     {
-                        BosEtiket void1 = new BosEtiket();
-                        void1.LoadLayout(repxDosyasi);
-                        void1.DataSource = eClass.Lists;
-                        try
-                        {
-                            if (Stoklar.stokYerliUretimMi(okur["STOKKODU"].ToString()) == true && yerlimiColumn != "TAKIP YOK")
-                            {
-                            }
-                            else
-                            {
-                            }
-                        }
-                        catch { }
+                        BosEtiket rapor = new BosEtiket();
+                        rapor.LoadLayout(repxDosyasi);
+                        rapor.DataSource = eClass.Lists;
                         int yazdirilacakEtiketSayisi = System.Int32.Parse(okur["ETIKETMIKTARI"].ToString());
                         // More than 100 copies is treated as a bad entry and printed once. The
                         // database-template path below allows up to 1000.
                         if (yazdirilacakEtiketSayisi > 100) yazdirilacakEtiketSayisi = 1;
                         for (int i = 0; i < yazdirilacakEtiketSayisi; i++)
                         {
-                            void1.Print(okur["YAZICIADI"].ToString());
+                            rapor.Print(okur["YAZICIADI"].ToString());
                         }
                         Islemler.sqlCalistir("UPDATE MBTETIKETLER SET AKTIF=0 WHERE ID=" + okur["ID"].ToString(), false, "", "");
                     }
@@ -737,36 +703,36 @@ namespace Norvelia
                     #region 2.Etiket Tasarimlarini Veritabanindan Okutup Yazdirma
                     else if (query != "")
                     {
-                        conn33 = new SqlConnection(frmGiris.connString);
-                        conn33.Open();
-                        string SQL33 = "SET DATEFORMAT ymd SELECT * FROM MBTEVRAKSABLONLAR WHERE DOSYAADI=@dosyaAdi";
-                        SqlCommand execSQL33 = new SqlCommand(SQL33, conn33);
-                        execSQL33.Parameters.AddWithValue("@dosyaAdi", burdakiSablonAdi + ".repx");
-                        SqlDataReader okur33 = execSQL33.ExecuteReader();
-                        if (okur33.Read())
+                        connSablon = new SqlConnection(frmGiris.connString);
+                        connSablon.Open();
+                        string SQLSablon = "SET DATEFORMAT ymd SELECT * FROM MBTEVRAKSABLONLAR WHERE DOSYAADI=@dosyaAdi";
+                        SqlCommand execSQLSablon = new SqlCommand(SQLSablon, connSablon);
+                        execSQLSablon.Parameters.AddWithValue("@dosyaAdi", burdakiSablonAdi + ".repx");
+                        SqlDataReader okurSablon = execSQLSablon.ExecuteReader();
+                        if (okurSablon.Read())
                         {
-                            if (File.Exists(okur33["DOSYAYOLU"].ToString()))
+                            if (File.Exists(okurSablon["DOSYAYOLU"].ToString()))
                             {
-                                Default void1 = new Default();
-                                void1.DisplayName = okur33["DOSYAADI"].ToString();
-                                void1.Name = okur33["DOSYAADI"].ToString();
+                                Default rapor = new Default();
+                                rapor.DisplayName = okurSablon["DOSYAADI"].ToString();
+                                rapor.Name = okurSablon["DOSYAADI"].ToString();
 
-                                void1.LoadLayout(okur33["DOSYAYOLU"].ToString());
+                                rapor.LoadLayout(okurSablon["DOSYAYOLU"].ToString());
                                 // #PRODUCTCODE#, #PARTYNUMBER# and #SERIALNUMBER# in the template
                                 // SQL become parameters filled from this label row's stock code,
                                 // party code and serial number.
-                                string query2 = yerTutucuParametre(yerTutucuParametre(yerTutucuParametre(okur33["SORGUCUMLESI"].ToString(), "#PRODUCTCODE#", "@productCode"), "#PARTYNUMBER#", "@partyNumber"), "#SERIALNUMBER#", "@serialNumber");
-                                void1.DataSource = DataSetDondur(query2,
+                                string query2 = yerTutucuParametre(yerTutucuParametre(yerTutucuParametre(okurSablon["SORGUCUMLESI"].ToString(), "#PRODUCTCODE#", "@productCode"), "#PARTYNUMBER#", "@partyNumber"), "#SERIALNUMBER#", "@serialNumber");
+                                rapor.DataSource = DataSetDondur(query2,
                                     new SqlParameter("@productCode", okur["STOKKODU"].ToString()),
                                     new SqlParameter("@partyNumber", okur["PARTIKODU"].ToString()),
                                     new SqlParameter("@serialNumber", okur["SERINUMARASI"].ToString()));
                                 int yazdirilacakEtiketSayisi = 1;
                                 yazdirilacakEtiketSayisi = int.Parse(okur["ETIKETMIKTARI"].ToString());
                                 if (yazdirilacakEtiketSayisi > 1000) yazdirilacakEtiketSayisi = 1;
-                                void1.ShowPrintStatusDialog = false;
+                                rapor.ShowPrintStatusDialog = false;
                                 for (int i = 0; i < yazdirilacakEtiketSayisi; i++)
                                 {
-                                    void1.Print(okur["YAZICIADI"].ToString());
+                                    rapor.Print(okur["YAZICIADI"].ToString());
 
                                 }
                                 // The label is set inactive only after every copy has been sent to
@@ -775,8 +741,8 @@ namespace Norvelia
                                 Islemler.sqlCalistir("UPDATE MBTETIKETLER SET AKTIF=0 WHERE ID=" + okur["ID"].ToString(), false, "", "");
                             }
                         }
-                        okur33.Close();
-                        conn33.Close();
+                        okurSablon.Close();
+                        connSablon.Close();
                     }
                     else
                     {
@@ -790,8 +756,8 @@ namespace Norvelia
             }
             catch (System.Exception err)
             {
-                MessageBox.Show(err.Message.ToString());
-                if (conn33 != null) conn33.Close();
+                MessageBox.Show(err.Message);
+                if (connSablon != null) connSablon.Close();
                 conn.Close();
             }
 
