@@ -52,15 +52,15 @@ namespace Norvelia
                         }
 
 
-                        string backupDir = NORVELIA + USERCODE + "\\" + DateTime.Today.Day.ToString() + "_" + DateTime.Today.Month.ToString() + "_" + DateTime.Today.Year.ToString() + "\\" + yeniDosyaAdi + ".PRN";
+                        string backupFile = NORVELIA + USERCODE + "\\" + DateTime.Today.Day.ToString() + "_" + DateTime.Today.Month.ToString() + "_" + DateTime.Today.Year.ToString() + "\\" + yeniDosyaAdi + ".PRN";
                         // Once today's date-named file exists, the name gains the time to the
                         // millisecond. The variable is not reset, so later groups in this run keep
                         // the timestamped form. A StreamWriter on an existing path replaces that file.
-                        if (File.Exists(backupDir)) { yeniDosyaAdi = DateTime.Now.Day.ToString() + "." + DateTime.Now.Month.ToString() + "." + DateTime.Now.Year.ToString() + "." + DateTime.Now.Hour.ToString() + "." + DateTime.Now.Minute.ToString() + "." + DateTime.Now.Second.ToString() + "." + DateTime.Now.Millisecond.ToString(); }
-                        backupDir = NORVELIA + USERCODE + "\\" + DateTime.Today.Day.ToString() + "_" + DateTime.Today.Month.ToString() + "_" + DateTime.Today.Year.ToString() + "\\" + yeniDosyaAdi + ".PRN";
+                        if (File.Exists(backupFile)) { yeniDosyaAdi = DateTime.Now.Day.ToString() + "." + DateTime.Now.Month.ToString() + "." + DateTime.Now.Year.ToString() + "." + DateTime.Now.Hour.ToString() + "." + DateTime.Now.Minute.ToString() + "." + DateTime.Now.Second.ToString() + "." + DateTime.Now.Millisecond.ToString(); }
+                        backupFile = NORVELIA + USERCODE + "\\" + DateTime.Today.Day.ToString() + "_" + DateTime.Today.Month.ToString() + "_" + DateTime.Today.Year.ToString() + "\\" + yeniDosyaAdi + ".PRN";
                         // This file collects the filled template for the whole group. It is closed
                         // before being read back and sent.
-                        TextWriter printFile = new StreamWriter(@backupDir);
+                        TextWriter printFile = new StreamWriter(backupFile);
 
                         // A second connection is needed because Oku still holds an open reader on
                         // Conn, and one connection serves only one open reader at a time.
@@ -243,7 +243,7 @@ namespace Norvelia
 
                         // The whole group is sent as a single string, so it reaches the printer as
                         // one job.
-                        StreamReader sr = new StreamReader(backupDir, System.Text.Encoding.Default);
+                        StreamReader sr = new StreamReader(backupFile, System.Text.Encoding.Default);
                         string yazilacak = sr.ReadToEnd();
                         sr.Close();
 
@@ -321,17 +321,17 @@ namespace Norvelia
                         }
 
 
-                        string backupDir = NORVELIA + USERCODE + "\\" + DateTime.Today.Day.ToString() + "_" + DateTime.Today.Month.ToString() + "_" + DateTime.Today.Year.ToString() + "\\" + yeniDosyaAdi + ".PRN";
+                        string backupFile = NORVELIA + USERCODE + "\\" + DateTime.Today.Day.ToString() + "_" + DateTime.Today.Month.ToString() + "_" + DateTime.Today.Year.ToString() + "\\" + yeniDosyaAdi + ".PRN";
                         // If today's file exists, a name with the time to the millisecond is used.
                         // StreamWriter replaces any file with the same name.
-                        if (File.Exists(backupDir))
+                        if (File.Exists(backupFile))
                         {
                             yeniDosyaAdi = DateTime.Now.Day.ToString() + "." + DateTime.Now.Month.ToString() + "." + DateTime.Now.Year.ToString() + "." + DateTime.Now.Hour.ToString() + "." + DateTime.Now.Minute.ToString() + "." + DateTime.Now.Second.ToString() + "." + DateTime.Now.Millisecond.ToString();
                         }
 
 
-                        backupDir = NORVELIA + USERCODE + "\\" + DateTime.Today.Day.ToString() + "_" + DateTime.Today.Month.ToString() + "_" + DateTime.Today.Year.ToString() + "\\" + yeniDosyaAdi + ".PRN";
-                        TextWriter printFile = new StreamWriter(@backupDir);
+                        backupFile = NORVELIA + USERCODE + "\\" + DateTime.Today.Day.ToString() + "_" + DateTime.Today.Month.ToString() + "_" + DateTime.Today.Year.ToString() + "\\" + yeniDosyaAdi + ".PRN";
+                        TextWriter printFile = new StreamWriter(backupFile);
 
                         // A separate connection is needed while Oku keeps Conn busy with an open
                         // reader.
@@ -496,7 +496,7 @@ namespace Norvelia
                                 printBat.WriteLine("NET USE " + portNoString + " " + yazicisi + " /yes");
                                 // The path is quoted because it sits under "Program Files" and
                                 // contains spaces.
-                                printBat.WriteLine("COPY \"" + backupDir + "\" " + portNoString + ":");
+                                printBat.WriteLine("COPY \"" + backupFile + "\" " + portNoString + ":");
                                 printBat.Close();
                                 printBat = null;
                             }
@@ -505,7 +505,7 @@ namespace Norvelia
                                 TextWriter printBat = new StreamWriter(printBatFile);
                                 printBat.WriteLine("NET USE " + portNoString + " /DELETE /yes");
                                 printBat.WriteLine("NET USE " + portNoString + " " + yazicisi + " /yes");
-                                printBat.WriteLine("COPY \"" + backupDir + "\" " + portNoString + ":");
+                                printBat.WriteLine("COPY \"" + backupFile + "\" " + portNoString + ":");
                                 printBat.Close();
                                 printBat = null;
                             }

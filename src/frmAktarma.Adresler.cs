@@ -767,25 +767,25 @@ namespace Norvelia
 
         private void btnRehberAdresDetay_Click(object sender, EventArgs e)
         {
-            frmRehberStokGenel fgrsg = new frmRehberStokGenel(this, txtAdresStokKodu);
-            fgrsg.ShowDialog();
-            fgrsg = null;
+            frmRehberStokGenel frm = new frmRehberStokGenel(this, txtAdresStokKodu);
+            frm.ShowDialog();
+            frm = null;
         }
 
         private void btnRaporStokKodu_Click(object sender, EventArgs e)
         {
 
-            frmRehberStokGenel fgrsg = new frmRehberStokGenel(this, txtAdresRaporStokKodu);
-            fgrsg.ShowDialog();
-            fgrsg = null;
+            frmRehberStokGenel frm = new frmRehberStokGenel(this, txtAdresRaporStokKodu);
+            frm.ShowDialog();
+            frm = null;
 
         }
 
         private void btnAsilCari_Click(object sender, EventArgs e)
         {
-            frmRehberMusteriler fgrsg = new frmRehberMusteriler(this, txtDetayAsilCari);
-            fgrsg.ShowDialog();
-            fgrsg = null;
+            frmRehberMusteriler frm = new frmRehberMusteriler(this, txtDetayAsilCari);
+            frm.ShowDialog();
+            frm = null;
         }
 
         string stokAdiNe(string stokKodu)
@@ -853,9 +853,9 @@ namespace Norvelia
 
         private void btnAdresCari_Click(object sender, EventArgs e)
         {
-            frmRehberMusteriler fgrsg = new frmRehberMusteriler(this, txtDetayAdresCari);
-            fgrsg.ShowDialog();
-            fgrsg = null;
+            frmRehberMusteriler frm = new frmRehberMusteriler(this, txtDetayAdresCari);
+            frm.ShowDialog();
+            frm = null;
         }
 
         private void btnAdresSil_Click(object sender, EventArgs e)
@@ -863,9 +863,9 @@ namespace Norvelia
           string aa="<ADDRESS_DELETE_PASSWORD>";
                 if (aa == txtSifre.Text)
                 {
-                    frmAdresSil fgrsg = new frmAdresSil();
-                    fgrsg.ShowDialog();
-                    fgrsg = null;
+                    frmAdresSil frm = new frmAdresSil();
+                    frm.ShowDialog();
+                    frm = null;
                 }
                 else
                 {
