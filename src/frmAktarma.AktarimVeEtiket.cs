@@ -33,9 +33,9 @@ namespace Norvelia
                 Baglanti.Baglan();
                 string ek = "";
                 if (chkHata.Checked) { ek = " AND HATA<>'BASARILI'"; }
-                string sql3 = "SELECT * FROM ZZZ_LOGS WHERE 1=1 " + ek + " ORDER BY ID DESC";
-                SqlCommand exec3 = new SqlCommand(sql3, Baglanti.conn);
-                SqlDataReader al = exec3.ExecuteReader();
+                string sql = "SELECT * FROM ZZZ_LOGS WHERE 1=1 " + ek + " ORDER BY ID DESC";
+                SqlCommand exec = new SqlCommand(sql, Baglanti.conn);
+                SqlDataReader al = exec.ExecuteReader();
                 // The list is cleared only after the query has succeeded, so a failed read keeps
                 // the old entries on screen.
                 lvListe.Items.Clear();

@@ -98,7 +98,7 @@ namespace Norvelia
         {
             //---- TABLO GÜNCELLEMELERİ V2!! ---------------------------//
 
-            string sql21 = @"CREATE TABLE [dbo].[MBTTERMINALLER]([ID] [int] IDENTITY(1,1) NOT NULL,
+            string sqlTerminaller = @"CREATE TABLE [dbo].[MBTTERMINALLER]([ID] [int] IDENTITY(1,1) NOT NULL,
                                             [TERMINALNO] [nvarchar](10) NOT NULL,
                                             [LISANSNO] [nvarchar](255) NOT NULL,      
                                             [DEPONO] [int] NOT NULL,                                                                                  
@@ -113,10 +113,10 @@ CONSTRAINT [PK_MBTTERMINALLER] PRIMARY KEY CLUSTERED
             // start without failing on tables that already exist.
             if (mob.tabloVarmi("MBTTERMINALLER") == 0)
             {
-                mob.SQLCalistir(sql21, 0);
+                mob.SQLCalistir(sqlTerminaller, 0);
             }
 
-            string sql22 = @"CREATE TABLE [dbo].[MBTKULLANICILAR]([ID] [int] IDENTITY(1,1) NOT NULL,
+            string sqlKullanicilar = @"CREATE TABLE [dbo].[MBTKULLANICILAR]([ID] [int] IDENTITY(1,1) NOT NULL,
                                             [TERMINALNO] [nvarchar](10) NOT NULL,
                                             [KULLANICIADI] [nvarchar](25) NOT NULL,
                                             [SIFRE] [nvarchar](50) NOT NULL,
@@ -131,10 +131,10 @@ CONSTRAINT [PK_MBTKULLANICILAR] PRIMARY KEY CLUSTERED
 
             if (mob.tabloVarmi("MBTKULLANICILAR") == 0)
             {
-                mob.SQLCalistir(sql22, 0);
+                mob.SQLCalistir(sqlKullanicilar, 0);
             }
 
-            string sql26 = @"CREATE TABLE [dbo].[MBTEVRAKSABLONLAR](
+            string sqlEvrakSablonlar = @"CREATE TABLE [dbo].[MBTEVRAKSABLONLAR](
 	[ID] [int] IDENTITY(1,1) NOT NULL,
 	[EVRAKTIPI] [nvarchar](50) NULL,
 	[DOSYAYOLU] [nvarchar](500) NULL,
@@ -150,10 +150,10 @@ CONSTRAINT [PK_MBTKULLANICILAR] PRIMARY KEY CLUSTERED
 ) ON [PRIMARY]";
             if (mob.tabloVarmi("MBTEVRAKSABLONLAR") == 0)
             {
-                mob.SQLCalistir(sql26, 0);
+                mob.SQLCalistir(sqlEvrakSablonlar, 0);
             }
 
-            string sql23 = @"CREATE TABLE [dbo].[MBTYAZICITANIMLARI]([ID] [int] IDENTITY(1,1) NOT NULL,    
+            string sqlYaziciTanimlari = @"CREATE TABLE [dbo].[MBTYAZICITANIMLARI]([ID] [int] IDENTITY(1,1) NOT NULL,    
                                             [TERMINALNO] [int] NOT NULL,                                         
                                             [YAZICI] [nvarchar](255) NOT NULL,    
                                             [TIPI] [nvarchar](25) NOT NULL,      
@@ -167,10 +167,10 @@ CONSTRAINT [PK_MBTYAZICITANIMLARI] PRIMARY KEY CLUSTERED
 
             if (mob.tabloVarmi("MBTYAZICITANIMLARI") == 0)
             {
-                mob.SQLCalistir(sql23, 0);
+                mob.SQLCalistir(sqlYaziciTanimlari, 0);
             }
 
-            string sql24 = @"CREATE TABLE [dbo].[MBTSABLONLAR]([ID] [int] IDENTITY(1,1) NOT NULL,
+            string sqlSablonlar = @"CREATE TABLE [dbo].[MBTSABLONLAR]([ID] [int] IDENTITY(1,1) NOT NULL,
                                             [DEPONO] [int] NOT NULL,
                                             [RAFETIKETI] [nvarchar](255) NOT NULL,    
                                             [URUNETIKETI] [nvarchar](255) NOT NULL,    
@@ -187,10 +187,10 @@ CONSTRAINT [PK_MBTSABLONLAR] PRIMARY KEY CLUSTERED
 
             if (mob.tabloVarmi("MBTSABLONLAR") == 0)
             {
-                mob.SQLCalistir(sql24, 0);
+                mob.SQLCalistir(sqlSablonlar, 0);
             }
 
-            string sql25 = @"CREATE TABLE [dbo].[MBTETIKETLER]([ID] [int] IDENTITY(1,1) NOT NULL,
+            string sqlEtiketler = @"CREATE TABLE [dbo].[MBTETIKETLER]([ID] [int] IDENTITY(1,1) NOT NULL,
                                             [EVRAKSIRA] [int] NOT NULL,
                                             [TERMINALNO] [nvarchar](10) NOT NULL,
                                             [KULLANICIADI] [nvarchar](25) NOT NULL,                                             
@@ -220,10 +220,10 @@ CONSTRAINT [PK_MBTETIKETLER] PRIMARY KEY CLUSTERED
 
             if (mob.tabloVarmi("MBTETIKETLER") == 0)
             {
-                mob.SQLCalistir(sql25, 0);
+                mob.SQLCalistir(sqlEtiketler, 0);
             }
 
-            string sql28 = @"CREATE TABLE [dbo].[MBTSEVKIYATETIKETLERI]([ID] [int] IDENTITY(1,1) NOT NULL,
+            string sqlSevkiyatEtiketleri = @"CREATE TABLE [dbo].[MBTSEVKIYATETIKETLERI]([ID] [int] IDENTITY(1,1) NOT NULL,
                                             [EVRAKSERI] [nvarchar](50) NOT NULL,                                            
                                             [EVRAKSIRA] [int] NOT NULL,
                                             [TERMINALNO] [nvarchar](10) NOT NULL,
@@ -244,7 +244,7 @@ CONSTRAINT [PK_MBTSEVKIYATETIKETLERI] PRIMARY KEY CLUSTERED
 
             if (mob.tabloVarmi("MBTSEVKIYATETIKETLERI") == 0)
             {
-                mob.SQLCalistir(sql28, 0);
+                mob.SQLCalistir(sqlSevkiyatEtiketleri, 0);
             }
             // Only TOPLAMKOLI is checked. KOLINO is added together with it and is never checked on
             // its own.
